@@ -1,0 +1,19 @@
+using Newtonsoft.Json;
+
+namespace CALBETOR.Outlook.Library {
+    /// <summary>
+    /// A value type: assigning it or adding it to a list copies both fields.
+    /// </summary>
+    public struct IDStruct {
+        public string idnum;
+        public string idname;
+
+        [JsonConstructor]
+        public IDStruct (string i, string d) {
+
+            this.idnum = i;
+            this.idname = d;
+
+        }//end constructor
+    }//end IDStruct
+}
