@@ -1,6 +1,6 @@
 namespace OutlookAddIn
 {
-    public class SqlStrings
+    public partial class SqlStrings
     {
         public static string sPMMeetingMinutes_6_1
         {

@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using CALBETOR.Outlook.Library;
-using OutlookAddIn.Controls;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Tools;
 
@@ -8,7 +7,7 @@ using System.Windows.Forms;
 
 namespace OutlookAddIn
 {
-    public class SqlStrings
+    public partial class SqlStrings
     {
         /// <summary>
         /// Document list for one vendor's purchase orders and subcontracts within a company,

@@ -1,6 +1,6 @@
 namespace OutlookAddIn
 {
-    public class SqlStrings
+    public partial class SqlStrings
     {
         #region sEmployees
         /// <summary>
