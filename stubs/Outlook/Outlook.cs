@@ -216,3 +216,42 @@ namespace Microsoft.Office.Interop.Outlook
         public void Delete() => Deleted = true;
     }
 }
+
+namespace Microsoft.Office.Interop.Outlook
+{
+    /// <summary>The window a mail is open in.</summary>
+    public class StandInInspector : Inspector
+    {
+        public StandInInspector(object item) { CurrentItem = item; }
+        public object CurrentItem { get; }
+    }
+
+    public class StandInSelection : Selection
+    {
+        public readonly List<object> Items = new List<object>();
+        public int Count => Items.Count;
+        public object this[object Index] => Items[Convert.ToInt32(Index) - 1];
+        public IEnumerator GetEnumerator() => Items.GetEnumerator();
+    }
+
+    /// <summary>The main window, with the mails selected in its list.</summary>
+    public class StandInExplorer : Explorer
+    {
+        public StandInSelection SelectedItems { get; } = new StandInSelection();
+        public Selection Selection => SelectedItems;
+    }
+
+    public class StandInNameSpace : NameSpace
+    {
+        public Recipient CreateRecipient(string RecipientName) => new StandInRecipient(RecipientName, RecipientName);
+    }
+
+    public class StandInApplication : Application
+    {
+        public Inspector Inspector { get; set; }
+        public Explorer Explorer { get; set; } = new StandInExplorer();
+        public NameSpace GetNamespace(string Type) => new StandInNameSpace();
+        public Inspector ActiveInspector() => Inspector;
+        public Explorer ActiveExplorer() => Explorer;
+    }
+}
