@@ -279,6 +279,7 @@ namespace OutlookAddIn
             try
             {
                 progressBar2.Value = 30;
+                formData.SaasMethodCall = "";
                 string cnx = Client.TestConnection(formData);
                 progressBar2.Value = 70;
                 if (cnx == null)

@@ -86,7 +86,7 @@ namespace OutlookAddIn
                 try
                 {
                     image = gdc.byteToImage(file);
-                    image.Save(path);
+                    image.Save(path.Replace('\\', Path.DirectorySeparatorChar));
                     imageSize = image.Size.Height + image.Size.Width;
                 }
                 catch (Exception ex)

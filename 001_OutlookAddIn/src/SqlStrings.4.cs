@@ -403,7 +403,6 @@ SELECT e.[RecordType]		AS 'Sources',
                                   c.[Job ID]
 							 )
 							 
-            )
       UNION ALL
             (
                        SELECT     c.[RecordType],

@@ -1865,7 +1865,8 @@ namespace CALBETOR.Outlook.Library
         {
             if (attCls.imgFile)
             {
-                attCls.img = Image.FromFile(attCls.save_attachment_path);
+                // GDI+ takes the path as it is, so the separators are the platform's own.
+                attCls.img = Image.FromFile(attCls.save_attachment_path.Replace('\\', Path.DirectorySeparatorChar));
                 // Set up the delegate for image.getthumbnailimage
                 Image.GetThumbnailImageAbort myCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
                 // Coz the image can get quite large best to convert to thumbnail without loading the whole thing in memory as such
