@@ -95,6 +95,14 @@ namespace OutlookAddIn
             dev_Dropdown_docType.Caption = "Document Type";
             dev_Dropdown_docList.Caption = "Record";
             dev_Dropdown_subList.Caption = "Sub-Record";
+            // The destination controls keep their designed place however the tab page is sized
+            // before it is first shown, and "Show Active Jobs Only" stands at the right of the
+            // job dropdown's caption.
+            foreach (Control control in DataDestinationTab.Controls)
+                control.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+            foreach (var picture in new[] { pictureBox1, pictureBox2, pictureBox3 })
+                picture.SendToBack();
+            ShowActiveJobs.Left = dev_Dropdown_job.Right - ShowActiveJobs.Width - 8;
             dev_Dropdown_company.Visible = false;
             dev_Dropdown_subList.Visible = false;
             RespondByDateSelect.Value = DateTime.Today;
@@ -115,7 +123,6 @@ namespace OutlookAddIn
         {
             email = mail;
             formData.Compose = compose;
-            Insert.Visible = compose;
         }
 
         /// <summary>
@@ -290,6 +297,7 @@ namespace OutlookAddIn
                     return;
                 }
                 formData.ByNumber = dev_Dropdown_company.ByNumber;
+                formData.CompanyDropdownValue = null;
                 Client.PopulateCompanyDropdown(formData, dev_Dropdown_company.ComboBox);
                 Choose(dev_Dropdown_company.ComboBox, formData.Company_Dictionary, Saved("CompanyDropdownValue"));
                 dev_Dropdown_company.Visible = true;
@@ -322,7 +330,8 @@ namespace OutlookAddIn
         private void OnCompanyLeave(object sender, EventArgs e)
         {
             IDStruct company = Chosen(dev_Dropdown_company.ComboBox, formData.Company_Dictionary);
-            if (company.idnum == "" || string.IsNullOrEmpty(formData.ConnectionString))
+            if (company.idnum == "" || string.IsNullOrEmpty(formData.ConnectionString)
+                || (company.idnum == formData.CompanyDropdownValue && dev_Dropdown_job.ComboBox.Items.Count > 0))
                 return;
             formData.CompanyDropdownValue = company.idnum;
             formData.CompanyName = company.idname;
@@ -330,6 +339,7 @@ namespace OutlookAddIn
             ShowActiveJobs.Visible = true;
             TabControl.SelectedTab = DataDestinationTab;
             FillJobs();
+            OnJobLeave(sender, e);
         }
 
         private void AccountInfoTab_Click(object sender, EventArgs e)
@@ -393,6 +403,7 @@ namespace OutlookAddIn
             formData.ByNumber = dev_Dropdown_docType.ByNumber;
             Client.PopulateDocTypeDropdown(formData, dev_Dropdown_docType.ComboBox);
             Choose(dev_Dropdown_docType.ComboBox, formData.DocType_Dictionary, Saved("DocTypeDropdownValue"));
+            OnDocTypeLeave(sender, e);
         }
 
         private void OnDocTypeEnter(object sender, EventArgs e)
@@ -451,6 +462,7 @@ namespace OutlookAddIn
                 formData.ByNumber = dev_Dropdown_docList.ByNumber;
                 Client.PopulateDocListDropdown(formData, dev_Dropdown_docList.ComboBox);
                 Choose(dev_Dropdown_docList.ComboBox, formData.DocList_Dictionary, Saved("DocListDropdownValue"));
+                OnDocListLeave(sender, e);
             }
             UpdateSaveEnabled();
         }
@@ -473,6 +485,7 @@ namespace OutlookAddIn
                 Client.PopulateSubListDropdown(formData, dev_Dropdown_subList.ComboBox);
                 Choose(dev_Dropdown_subList.ComboBox, formData.SubList_Dictionary, Saved("SubListDropdownValue"));
                 dev_Dropdown_subList.Visible = true;
+                OnSubListLeave(sender, e);
             }
             UpdateSaveEnabled();
         }

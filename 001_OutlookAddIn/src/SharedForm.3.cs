@@ -22,8 +22,10 @@ namespace OutlookAddIn
             bool getDocs = e.TabPage == GetDocsTab;
             // The document views are wider than the log-in tabs; the form grows with them.
             TabControl.Width = getDocs ? SubFolderListView.Right + TabControl.Width - GetDocsTab.Width + 12 : accountTabWidth;
-            Insert.Location = new Point(TabControl.Right - Insert.Width, Insert.Location.Y);
-            Cancel.Location = new Point(Insert.Left - Cancel.Width - 8, Cancel.Location.Y);
+            // INSERT (for a mail being written) stands at the right of the document views.
+            Insert.Visible = getDocs && formData.Compose;
+            Cancel.Left = getDocs ? TabControl.Right - Cancel.Width : TabControl.Right - Cancel.Width - 8;
+            Insert.Left = Cancel.Left - Insert.Width - 8;
             new_w = Width;
             new_h = Height;
             if (!getDocs)
@@ -241,7 +243,9 @@ namespace OutlookAddIn
         /// </summary>
         private void ItemChecked(object sender, TreeViewEventArgs e)
         {
-            if (stopIt)
+            // The drawing sets a root's state only, and not always through a change that is
+            // reported, so stopIt is checked against a root changed by code alone.
+            if (stopIt && e.Node.Level == 0 && e.Action == TreeViewAction.Unknown)
             {
                 stopIt = false;
                 return;

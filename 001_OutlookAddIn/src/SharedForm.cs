@@ -365,7 +365,7 @@ namespace OutlookAddIn
                 {
                     using (new SolidBrush(SystemColors.HighlightText))
                     {
-                        TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont, newRec, Color.Black, Color.Transparent, s);
+                        TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? SubFolderTreeView.Font, newRec, Color.Black, Color.Transparent, s);
 
                     }
 
@@ -375,7 +375,7 @@ namespace OutlookAddIn
                 {
                     using (new SolidBrush(this.ForeColor))
                     {
-                        TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont, newRec, Color.Black, Color.Transparent, s);
+                        TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? SubFolderTreeView.Font, newRec, Color.Black, Color.Transparent, s);
                     }
                 }
 
@@ -458,11 +458,11 @@ namespace OutlookAddIn
 
                     if ((e.State & TreeNodeStates.Selected) != 0 && (e.State & TreeNodeStates.Focused) != 0)
                     {
-                        TextRenderer.DrawText(e.Graphics, text, e.Node.NodeFont, tempRect, Color.Black, Color.Transparent, s);
+                        TextRenderer.DrawText(e.Graphics, text, e.Node.NodeFont ?? SubFolderTreeView.Font, tempRect, Color.Black, Color.Transparent, s);
                     }
                     else
                     {
-                        TextRenderer.DrawText(e.Graphics, text, e.Node.NodeFont, tempRect, Color.Black, Color.Transparent, s);
+                        TextRenderer.DrawText(e.Graphics, text, e.Node.NodeFont ?? SubFolderTreeView.Font, tempRect, Color.Black, Color.Transparent, s);
                     }
                     tempRect.Y--;
                 }
