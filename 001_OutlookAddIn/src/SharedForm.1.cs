@@ -592,7 +592,7 @@ namespace OutlookAddIn
         /// </summary>
         private void SaveSelections()
         {
-            if (!formData.SaveHistory)
+            if (!formData.SaveHistory || formData.ConnectionString == null)
                 return;
             try
             {

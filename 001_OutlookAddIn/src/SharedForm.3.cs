@@ -24,7 +24,7 @@ namespace OutlookAddIn
             TabControl.Width = getDocs ? SubFolderListView.Right + TabControl.Width - GetDocsTab.Width + 12 : accountTabWidth;
             // INSERT (for a mail being written) stands at the right of the document views.
             Insert.Visible = getDocs && formData.Compose;
-            Cancel.Left = getDocs ? TabControl.Right - Cancel.Width : TabControl.Right - Cancel.Width - 8;
+            Cancel.Left = getDocs ? TabControl.Right - Cancel.Width : panel1.Right + 12;
             Insert.Left = Cancel.Left - Insert.Width - 8;
             new_w = Width;
             new_h = Height;

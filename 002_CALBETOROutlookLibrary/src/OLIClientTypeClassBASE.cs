@@ -1348,6 +1348,9 @@ namespace CALBETOR.Outlook.Library
             }
             GenerateSqlCmdString(formData, saveEmail);
             SaveEmail(formData, saveEmail);
+            // No row, no collection: the documents are only kept with a saved correspondence row.
+            if (saveEmail.rowUniqueId == 0)
+                return;
             SaveEmailMetadata(saveEmail, formData);
         }
 
@@ -1596,6 +1599,12 @@ namespace CALBETOR.Outlook.Library
 
         public virtual void SavePartsToDocImg(FormDataClass formData, SaveEmailClass saveEmail)
         {
+            // Without a collection (an unknown document type or a failed insert) nothing is saved.
+            if (saveEmail.collectionId == 0)
+            {
+                formData.SuccessfulSave = false;
+                return;
+            }
             try
             {
                 foreach (var atCls in saveEmail.AttClsList)
@@ -1614,7 +1623,6 @@ namespace CALBETOR.Outlook.Library
                     }
                 }
 
-                // Set to true even when SaveEmail failed, so it overwrites that result.
                 formData.SuccessfulSave = true;
 
             }

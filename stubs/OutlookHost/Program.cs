@@ -1,6 +1,6 @@
 // Stand-in for Outlook as the add-in's host. It does Outlook's part and no more: builds a mail
-// from a message file, loads the add-in (in its own application domain, with the add-in's config
-// file as its configuration, as Office does), starts it, presses its ribbon button (the onAction
+// from a message file, loads the add-in (built beside it, with the add-in's config file as its
+// configuration, as Office does), starts it, presses its ribbon button (the onAction
 // that the ribbon XML names), shows the form and, when the form closes, prints the mail's
 // attachments.
 //
@@ -41,18 +41,10 @@ namespace OutlookHost
                 return 2;
             }
             int a = Array.IndexOf(args, "--addin");
-            string addin = Path.GetFullPath(a >= 0 ? args[a + 1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "..", "..", "..", "..", "..", "001_OutlookAddIn", "bin", "Debug", "net48", "OutlookAddIn.dll"));
-            if (AppDomain.CurrentDomain.FriendlyName != "OutlookAddIn")
-            {
-                var setup = new AppDomainSetup
-                {
-                    ApplicationBase = Path.GetDirectoryName(addin),
-                    ConfigurationFile = addin + ".config",
-                };
-                var domain = AppDomain.CreateDomain("OutlookAddIn", null, setup);
-                return domain.ExecuteAssembly(Assembly.GetExecutingAssembly().Location, args.Concat(new[] { "--addin", addin }).ToArray());
-            }
+            string addin = Path.GetFullPath(a >= 0 ? args[a + 1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OutlookAddIn.dll"));
+            // The add-in's config file is its configuration, as Office gives each add-in: it is
+            // put in place as this program's config before anything reads configuration.
+            File.Copy(addin + ".config", AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, true);
             return Run(Path.GetFullPath(args[0]), addin);
         }
 
