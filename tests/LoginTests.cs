@@ -32,7 +32,7 @@ namespace CALBETOR.Tests
         }
 
         /// <summary>Runs the action while a WinForms timer closes each message box it shows; returns how many it closed.</summary>
-        private static int ClosingMessageBoxes(System.Action action)
+        internal static int ClosingMessageBoxes(System.Action action)
         {
             int closed = 0;
             using (var timer = new Timer { Interval = 200 })
