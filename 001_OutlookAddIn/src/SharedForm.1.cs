@@ -111,6 +111,7 @@ namespace OutlookAddIn
 
             PointFormDataAtControls();
             newFormPrem.CreateTempFolder();
+            newFormSaas.CreateTempFolder();
             newFormPrem.PopulateDatabaseDropdown(formData, dev_Dropdown_db.ComboBox);
             LoadSelections();
         }
