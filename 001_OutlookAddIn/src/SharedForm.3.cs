@@ -138,6 +138,18 @@ namespace OutlookAddIn
             return text;
         }
 
+        /// <summary>
+        /// A category's friendly name for a table key that a list shows ("ap_invoice" gives
+        /// "A/P Invoices"); UnMakeFolderNames turns it back. Other text stays as it is.
+        /// </summary>
+        private static string MakeFolderName(CALBETORView view, string text)
+        {
+            foreach (string[] folder in view.FolderNames)
+                if (folder[0] == text)
+                    return folder[1];
+            return text;
+        }
+
         private DataTable GetViewData(CALBETORView view)
         {
             view.CnxStr = formData.ConnectionString;
@@ -179,7 +191,7 @@ namespace OutlookAddIn
                 SubFolderListView.Columns.Add(col, TextRenderer.MeasureText(col, font).Width + 8);
             foreach (DataRow row in dt.Rows)
             {
-                var item = new ListViewItem(FormatItem(row[0].ToString().Trim()));
+                var item = new ListViewItem(MakeFolderName(view, FormatItem(row[0].ToString().Trim())));
                 for (int i = 1; i < view.ColArr.Length && i < dt.Columns.Count; i++)
                     item.SubItems.Add(FormatItem(row[i].ToString().Trim()));
                 SubFolderListView.Items.Add(item);
@@ -197,6 +209,11 @@ namespace OutlookAddIn
             SubFolderTreeViewCols.Clear();
             foreach (string col in view.ColArr)
                 SubFolderTreeViewCols.Columns.Add(col, TextRenderer.MeasureText(col, font).Width + 8);
+            // The headers sort the rows by their text, so the leading columns carry the headers'
+            // names where the query names them otherwise.
+            for (int i = 0; i < view.ColArr.Length && i < dt.Columns.Count; i++)
+                if (!dt.Columns.Contains(view.ColArr[i].Trim()))
+                    dt.Columns[i].ColumnName = view.ColArr[i].Trim();
             dt_treeData = dt;
             subFolderTreeViewCols_ColumnClick(this, new ColumnClickEventArgs(0));
             SubFolderListView.Visible = false;
