@@ -160,5 +160,32 @@ namespace CALBETOR.Tests
             Assert.Equal("Acme_W9.pdf", attached.FileName);
             Assert.Equal(stored, attached.Data);
         }
+
+        [Fact]
+        public void Get_docs_opens_the_job_views_inside_Jobs_and_the_PM_views_inside_PM_Docs()
+        {
+            using (var form = LogIn(new SharedForm(new StandInMailItem(), true)))
+            {
+                Press(form, "OnCompanyLeave");
+                Field<TabControl>(form, "TabControl").SelectedTab = Field<TabPage>(form, "GetDocsTab");
+                var categories = Field<ListView>(form, "CategoryView");
+                var list = Field<ListView>(form, "SubFolderListView");
+                var tree = Field<TreeView>(form, "SubFolderTreeView");
+                Action<ListView, string> choose = (view, text) => view.Items.Cast<ListViewItem>().First(i => i.Text == text).Selected = true;
+
+                choose(categories, "Jobs");
+                choose(list, "1001");
+                Assert.Contains("A/P Invoices", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                choose(list, "A/P Invoices");
+                Assert.True(tree.Visible);
+                Assert.Contains("INV-5001.pdf", tree.Nodes[0].Nodes[0].Text);
+                Assert.Equal(new[] { "1", "Jobs", "1001", "A/P Invoices" }, form.ParamList);
+
+                choose(categories, "PM Docs");
+                choose(list, "Field Logs");
+                Assert.True(tree.Visible);
+                Assert.Equal(2, tree.Nodes[0].Nodes.Count);
+            }
+        }
     }
 }
