@@ -10,7 +10,7 @@ SQL_PORT=${SQL_PORT:-14330} API_PORT=${API_PORT:-18080} SQL_DATA=${SQL_DATA:-${T
 export MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/stubs/shlwapi" MONO_REGISTRY_PATH="$PWD/stubs/registry"
 pids=()
 trap 'kill "${pids[@]}" 2>/dev/null || true' EXIT
-dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port "$SQL_PORT" --data "$SQL_DATA" > >(grep -m1 listening) &
+dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port "$SQL_PORT" --data "$SQL_DATA" &
 pids+=($!)
 (cd stubs/SaasApi/bin/Debug/net48 && exec mono SaasApi.exe --port "$API_PORT" --sql-port "$SQL_PORT") &
 pids+=($!)
