@@ -74,13 +74,9 @@ namespace OutlookAddIn
         {
             if (CategoryView.SelectedItems.Count == 0)
                 return;
-            string text = CategoryView.SelectedItems[0].Text;
-            ParamList = ClearList(ParamList, 1);
-            SetPMJobBools(text);
-            SetFilePathButton(text, true);
-            next = UnMakeFolderNames(text);
-            next = SelectSubFolderView(text, next);
-            buttonNextArray[0] = next;
+            // The chosen category opens as the breadcrumb's first button does.
+            FilePath_1.Text = CategoryView.SelectedItems[0].Text;
+            FilePath_1_Click(sender, e);
         }
 
         private void categoryView_Click(object sender, EventArgs e)
