@@ -93,6 +93,23 @@ namespace CALBETOR.Tests
         }
 
         [Fact]
+        public void Next_again_with_the_companies_listed_goes_on_with_the_chosen_company_and_save_files_under_it()
+        {
+            var mail = Mail();
+            using (var form = LogIn(new SharedForm(mail, false)))
+            {
+                // The second NEXT: its mouse-down leaves the company dropdown, then it is clicked.
+                Press(form, "OnCompanyLeave");
+                Press(form, "NextButton_Click");
+                Pick(form, "dev_Dropdown_job", "OnJobLeave", "1011 ");
+                Pick(form, "dev_Dropdown_docType", "OnDocTypeLeave", "000 ");
+                Assert.Equal(1, LoginTests.ClosingMessageBoxes(() => Press(form, "Save_Click")));
+                Assert.True(form.formData.SuccessfulSave);
+            }
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT company_no FROM dc_job_correspondences WHERE description LIKE @p0", mail.Subject + "%")));
+        }
+
+        [Fact]
         public void Save_files_the_mail_under_the_chosen_destination_and_the_selections_come_back()
         {
             var mail = Mail();

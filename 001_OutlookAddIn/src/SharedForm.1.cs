@@ -47,6 +47,7 @@ namespace OutlookAddIn
         private string filePathBase;
         private EventLog _eventLog;
         private JObject savedSelections;
+        private string companiesListedFor;
 
         public SharedForm()
         {
@@ -249,7 +250,8 @@ namespace OutlookAddIn
             OnLeaveUserNameTextBox(sender, e);
             OnLeavePwTextBox(sender, e);
             OnDbLeave(sender, e);
-            ConnectAndListCompanies();
+            if (!GoOnWithListedCompany(sender, e))
+                ConnectAndListCompanies();
         }
 
         private void SaasConnectButton_Click(object sender, EventArgs e)
@@ -257,6 +259,8 @@ namespace OutlookAddIn
             OnLeaveUserNameTextBox(sender, e);
             OnLeavePwTextBox(sender, e);
             OnLeaveClientNoTextBox(sender, e);
+            if (GoOnWithListedCompany(sender, e))
+                return;
             ShowWait(true);
             try
             {
@@ -276,6 +280,28 @@ namespace OutlookAddIn
                 ShowWait(false);
             }
             OnDbLeave(sender, e);
+        }
+
+        /// <summary>
+        /// The log-in as typed and chosen: user name, password, client number and database.
+        /// </summary>
+        private string LogInEntered
+        {
+            get { return string.Join("\n", formData.isSaas, formData.UsernameText, formData.PasswordText, formData.ClientNoText, formData.DbName); }
+        }
+
+        /// <summary>
+        /// NEXT once the companies of this same log-in are listed goes on with the chosen company,
+        /// as leaving the company dropdown does, instead of logging in again.
+        /// </summary>
+        private bool GoOnWithListedCompany(object sender, EventArgs e)
+        {
+            if (dev_Dropdown_company.ComboBox.Items.Count == 0 || companiesListedFor != LogInEntered)
+                return false;
+            OnCompanyLeave(sender, e);
+            if (formData.CompanyDropdownValue != null)
+                TabControl.SelectedTab = DataDestinationTab;
+            return true;
         }
 
         /// <summary>
@@ -301,6 +327,7 @@ namespace OutlookAddIn
                 formData.CompanyDropdownValue = null;
                 Client.PopulateCompanyDropdown(formData, dev_Dropdown_company.ComboBox);
                 Choose(dev_Dropdown_company.ComboBox, formData.Company_Dictionary, Saved("CompanyDropdownValue"));
+                companiesListedFor = LogInEntered;
                 dev_Dropdown_company.Visible = true;
                 progressBar2.Value = 100;
             }
