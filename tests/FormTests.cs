@@ -198,6 +198,12 @@ namespace CALBETOR.Tests
                 Assert.Contains("INV-5001.pdf", tree.Nodes[0].Nodes[0].Text);
                 Assert.Equal(new[] { "1", "Jobs", "1001", "A/P Invoices" }, form.ParamList);
 
+                // Back up to the job; its "Jobs" entry holds the documents of the job record itself.
+                Press(form, "FilePath_2_Click");
+                choose(list, "Jobs");
+                Assert.True(tree.Visible);
+                Assert.Contains("Job_1001_Contract.pdf", tree.Nodes[0].Nodes[0].Text);
+
                 choose(categories, "PM Docs");
                 choose(list, "Field Logs");
                 Assert.True(tree.Visible);

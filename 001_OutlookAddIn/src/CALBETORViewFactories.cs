@@ -146,7 +146,8 @@ namespace OutlookAddIn
                 case "pm_gen_cor_job":
                     return new OutlookAddIn.PM_GeneralCorrespondences_Job();
                 // The "job_maintenance" entry in FolderNames has no case of its own; only the
-                // "_job" form is handled.
+                // "_job" form is handled. Inside a job, "Jobs" (key "job") opens it as "job_job".
+                case "job_job":
                 case "job_maintenance_job":
                     return new OutlookAddIn.JobRecords_Job();
                 default:
