@@ -220,7 +220,7 @@ GO
 -- Correspondences: one row per filed mail --------------------------------------------------
 -- [description] holds the subject, headers and body; [corr_date] the sent date;
 -- from_/to_ the resolved sender and recipient contact persons; [original_recipient_list]
--- one "name<TAB>address" line per recipient.
+-- one "name<TAB>address" line per recipient; [row_modified_on] is the time the row was written.
 
 CREATE TABLE [dbo].[dc_job_correspondences] (
     [row_unique_id] int IDENTITY(1,1) PRIMARY KEY,
@@ -235,7 +235,7 @@ CREATE TABLE [dbo].[dc_job_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -253,7 +253,7 @@ CREATE TABLE [dbo].[dc_transmittal_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -273,7 +273,7 @@ CREATE TABLE [dbo].[dc_rfp_activity_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -291,7 +291,7 @@ CREATE TABLE [dbo].[dc_rfi_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -313,7 +313,7 @@ CREATE TABLE [dbo].[dc_submittal_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -331,7 +331,7 @@ CREATE TABLE [dbo].[dc_field_log_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -349,7 +349,7 @@ CREATE TABLE [dbo].[dc_punch_list_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -367,7 +367,7 @@ CREATE TABLE [dbo].[dc_rfc_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -387,7 +387,7 @@ CREATE TABLE [dbo].[dc_meeting_minutes_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -406,7 +406,7 @@ CREATE TABLE [dbo].[dc_misc_doc_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -425,7 +425,7 @@ CREATE TABLE [dbo].[job_chg_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO
 
@@ -443,6 +443,6 @@ CREATE TABLE [dbo].[po_sub_correspondences] (
     [to_cm_contact_no] int NULL,
     [to_person_line_no] int NULL,
     [original_recipient_list] nvarchar(max) NULL,
-    [row_modified_on] datetime NULL
+    [row_modified_on] datetime NULL DEFAULT (getdate())
 )
 GO

@@ -136,6 +136,17 @@ namespace CALBETOR.Tests
             Assert.Equal($"1|{line + 1}||10|20", Cols(row, "company_no|line_no|respond_by_date|from_cm_contact_no|to_cm_contact_no"));
         }
 
+        [Fact]
+        public void A_saved_mail_dates_its_type_among_the_job_s_PM_documents()
+        {
+            var fd = Save(Mail(Pat, Robin), "   1011", "102", "rfi", "RFI1101");   // the job number as the job list gives it
+            Assert.True(fd.SuccessfulSave);
+
+            var view = new OutlookAddIn.PM_Docs_Job { CnxStr = fd.ConnectionString };
+            var rfi = view.AddParamsAndGetDocs(new List<string> { "1", "Jobs", "1011", "PM Docs" }, "JSMITH").Rows.Cast<System.Data.DataRow>().Single(r => (string)r["Source"] == "RFI");
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(rfi["Last Updated"]));
+        }
+
         /// <summary>The first recipient matching a contact is the one linked (here the second one).</summary>
         [Theory]
         [InlineData(Nobody, Nobody, "|||")]
