@@ -210,5 +210,22 @@ namespace CALBETOR.Tests
                 Assert.Equal(2, tree.Nodes[0].Nodes.Count);
             }
         }
+
+        [Fact]
+        public void Get_docs_sorting_a_tree_by_a_header_keeps_one_value_per_column_in_each_row()
+        {
+            using (var form = LogIn(new SharedForm(new StandInMailItem(), true)))
+            {
+                Press(form, "OnCompanyLeave");
+                Field<TabControl>(form, "TabControl").SelectedTab = Field<TabPage>(form, "GetDocsTab");
+                Field<ListView>(form, "CategoryView").Items.Cast<ListViewItem>().First(i => i.Text == "Vendors").Selected = true;
+                var cols = Field<ListView>(form, "SubFolderTreeViewCols");
+                typeof(SharedForm).GetMethod("subFolderTreeViewCols_ColumnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { cols, new ColumnClickEventArgs(1) });
+                // Column 0 is the tree's own text; a row's list item holds the values of the columns after it.
+                Assert.Equal("Acme Supply Co", cols.Items[0].Text);
+                Assert.All(cols.Items.Cast<ListViewItem>(), i => Assert.Equal(cols.Columns.Count - 1, i.SubItems.Count));
+            }
+        }
     }
 }

@@ -143,9 +143,8 @@ namespace OutlookAddIn
         }
 
         /// <summary>
-        /// Tries three sources in turn: the bytes as a stream, then ImageConverter on the same
-        /// bytes, then a fixed image file on disk. The image is returned only if the stream and
-        /// converter steps fail at different points, and it is null when the last step also throws.
+        /// Tries the bytes as a stream, then ImageConverter on the same bytes; when both fail, the
+        /// add-in's blank placeholder image is returned.
         /// </summary>
         public Image byteToImage(byte[] bytes)
         {
@@ -171,8 +170,7 @@ namespace OutlookAddIn
                 }
                 catch (Exception)
                 {
-                    byte[] bytes2 = File.ReadAllBytes(@"C:\Users\sampleuser\Documents\vsto-add-in\OutlookAddIn\Resources\lines.png");
-                    image = (Image)new ImageConverter().ConvertFrom(bytes2);
+                    image = Properties.Resources.FOUNDATION_LogoHeader_V2;
                 }
             }
             return image;

@@ -88,6 +88,7 @@ namespace OutlookAddIn
                     image = gdc.byteToImage(file);
                     image.Save(path.Replace('\\', Path.DirectorySeparatorChar));
                     imageSize = image.Size.Height + image.Size.Width;
+                    image.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -114,6 +115,7 @@ namespace OutlookAddIn
                 }
                 catch (Exception ex)
                 {
+                    MessageBox.Show(fileName + " could not be attached to the e-mail.\r\n\r\n" + ex.Message, Text);
                 }
             }
             try
@@ -129,6 +131,7 @@ namespace OutlookAddIn
                     {
                         i = Image.FromStream(fs);
                     }
+                    i.Dispose();
                     try
                     {
                         File.Delete(path);
@@ -138,7 +141,7 @@ namespace OutlookAddIn
                         newFormPrem.ErrorLog("file delete exception: " + e, 4188, "AddAttachment");
                     }
                 }
-                catch (ArgumentOutOfRangeException e)
+                catch (Exception e)
                 {
                     newFormPrem.ErrorLog("file delete exception: " + e, 4193, "AddAttachment");
                 }

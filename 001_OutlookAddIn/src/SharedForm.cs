@@ -87,9 +87,8 @@ namespace OutlookAddIn
                         //adding the other columns that can be resolved to the head
                         if (colCount > 2)
                         {
-                            // The upper bound includes colCount, so this reads row[colCount] as
-                            // well.
-                            for (int j = 2; j <= colCount; j++)
+                            // Columns 2 to colCount - 1; the fields from row[colCount] on belong to children.
+                            for (int j = 2; j < colCount; j++)
                             {
                                 item.SubItems.Add(FormatItem(row[j]));
                             }
@@ -145,7 +144,7 @@ namespace OutlookAddIn
                                 if (row.Count() > colCount + z)
                                 {
                                     subItemRows[z - 3] = FormatItem(row[colCount + z]);
-                                    SetMaxColWidth(z - 3, subItemRows[z - 3]);
+                                    SetMaxColWidth(z - 1, subItemRows[z - 3]);
                                 }
                                 else
                                 {
@@ -272,10 +271,10 @@ namespace OutlookAddIn
                         //start of the rectangle
                         int x3 = tempRect.X + (int)(nodesExpanderSize * 1.5);
                         int y3 = tempRect.Y + (tempRect.Height / 2) - nodesExpanderSize / 2;
-                        e.Graphics.DrawRectangle(new Pen(SystemBrushes.ControlDark), x3, y3, key, width);
-                        e.Graphics.FillRectangle(new SolidBrush(Color.White), x3 + 1, y3 + 1, key - 1, width - 1);
-                        e.Graphics.DrawLine(new Pen(new SolidBrush(Color.Black)), x3 + nodesExpanderSize / 4, y3 + nodesExpanderSize / 2, x3 + key - nodesExpanderSize / 4, y3 + nodesExpanderSize / 2);
-                        if (e.Node.IsExpanded == false) e.Graphics.DrawLine(new Pen(new SolidBrush(Color.Black)), x3 + nodesExpanderSize / 2, y3 + nodesExpanderSize / 4, x3 + nodesExpanderSize / 2, y3 + height - nodesExpanderSize / 4);
+                        e.Graphics.DrawRectangle(SystemPens.ControlDark, x3, y3, key, width);
+                        e.Graphics.FillRectangle(Brushes.White, x3 + 1, y3 + 1, key - 1, width - 1);
+                        e.Graphics.DrawLine(Pens.Black, x3 + nodesExpanderSize / 4, y3 + nodesExpanderSize / 2, x3 + key - nodesExpanderSize / 4, y3 + nodesExpanderSize / 2);
+                        if (e.Node.IsExpanded == false) e.Graphics.DrawLine(Pens.Black, x3 + nodesExpanderSize / 2, y3 + nodesExpanderSize / 4, x3 + nodesExpanderSize / 2, y3 + height - nodesExpanderSize / 4);
                     }
                 }
                 // A root's check box shows its children's state: mixed, all unchecked, or all
@@ -285,7 +284,7 @@ namespace OutlookAddIn
                     bool checkTrue = false;
                     bool checkFalse = false;
 
-                    Pen pF = new Pen(new SolidBrush(System.Drawing.Color.Black));
+                    Pen pF = Pens.Black;
                     foreach (TreeNode tn in e.Node.Nodes)
                     {
                         if (tn.Checked == true)
@@ -382,8 +381,8 @@ namespace OutlookAddIn
                 // This rectangle is made very thin and is then moved across the columns by the
                 // loop below.
                 tempRect.Size = new System.Drawing.Size((int)(0.005 * tempRect.Width), (int)(1.25 * tempRect.Height));
-                SolidBrush columnColor = new SolidBrush(Color.Transparent);
-                Pen linePen = new Pen(new SolidBrush(Color.Transparent)); //Limit pens to one instantiation
+                Brush columnColor = Brushes.Transparent;
+                Pen linePen = Pens.Transparent; //Limit pens to one instantiation
                 if ((e.State & TreeNodeStates.Selected) != 0)
                 {
                     if ((e.State & TreeNodeStates.Focused) != 0)
@@ -401,7 +400,7 @@ namespace OutlookAddIn
                 else
                 {
                     //REGION3 CHANGING THE TREE BACK COLOR IS HERE
-                    e.Graphics.FillRectangle(new SolidBrush(Color.Transparent), tempRect);
+                    e.Graphics.FillRectangle(Brushes.Transparent, tempRect);
                 }
 
                 // Column i is drawn at the previous columns' right edge, using column i's width.
@@ -438,8 +437,8 @@ namespace OutlookAddIn
                     {
                         text = "";
                     }
-                    // The column's alignment is added to the text flags with OR, so the flags
-                    // carry over into later columns within this draw.
+                    // Each column starts from the plain flags and adds its own alignment.
+                    s = TextFormatFlags.EndEllipsis;
                     switch (SubFolderTreeViewCols.Columns[i].TextAlign)
                     {
                         case HorizontalAlignment.Center:
@@ -613,7 +612,7 @@ namespace OutlookAddIn
             // The built-in text is cleared so only the label drawn here is visible, in ForeColor
             // whatever the enabled state.
             Save.Text = string.Empty;
-            e.Graphics.DrawString("SAVE", btn.Font, drawBrush, e.ClipRectangle, format);
+            e.Graphics.DrawString("SAVE", btn.Font, drawBrush, btn.ClientRectangle, format);
             drawBrush.Dispose();
             format.Dispose();
         }
@@ -635,7 +634,7 @@ namespace OutlookAddIn
             };
             // The built-in text is cleared so only the label drawn here is visible.
             Insert.Text = string.Empty;
-            e.Graphics.DrawString("INSERT", btn.Font, drawBrush, e.ClipRectangle, format);
+            e.Graphics.DrawString("INSERT", btn.Font, drawBrush, btn.ClientRectangle, format);
             drawBrush.Dispose();
             format.Dispose();
         }
