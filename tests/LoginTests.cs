@@ -1,6 +1,7 @@
 // Tests of the on-premise log-in through the library's own code, against the stand-in for SQL Server
 // (SqlServerFixture: stubs/SqlServer with its demo database DemoDB).
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CALBETOR.Outlook.Library;
@@ -58,6 +59,21 @@ namespace CALBETOR.Tests
             Assert.Equal("DemoDB", fd.DbName);
             Assert.Contains("1 DemoDB", fd.Db_Dropdown.Items.Cast<string>());
             Assert.Contains(server.Server, fd.serversList);
+        }
+
+        [Fact]
+        public void A_data_source_without_a_server_is_left_out_and_the_lists_stay_in_step()
+        {
+            string dir = Path.Combine(SqlServerFixture.RegistryDir, "LocalMachine", "software", "odbc", "odbc.ini", "aaanoserver");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "values.xml"), "<values>\n<value name=\"Database\" type=\"string\">NoServerDB</value>\n</values>\n");
+            try
+            {
+                var sources = new DatabasesClass();
+                Assert.Equal(new[] { "DemoDB" }, sources.databases.Keys);
+                Assert.Equal(new[] { server.Server }, sources.serverList);
+            }
+            finally { Directory.Delete(dir, true); }
         }
 
         [Fact]

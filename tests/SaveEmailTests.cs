@@ -28,9 +28,13 @@ namespace CALBETOR.Tests
             return mail;
         }
 
+        /// <summary>A mail being written, not yet stored by Outlook, so it has no EntryID.</summary>
+        private class Draft : StandInMailItem, MailItem { string MailItem.EntryID => ""; }
+
         private static FormDataClass Save(StandInMailItem mail, string job, string type, string name, string record, string sub = null, DateTime? respondBy = null)
         {
             var fd = DocumentTypeTests.Destination(job);
+            fd.Compose = mail is Draft;
             fd.DocTypeDropdownValue = type;
             fd.DocTypeName = name;
             fd.DocListDropdownValue = record;
@@ -101,6 +105,32 @@ namespace CALBETOR.Tests
             foreach (var thumb in new[] { Part("doc_img_bound_document_thumb_part", "document_id", docs[0]["id"]),
                 Part("doc_img_bound_document_thumb_part", "document_id", docs[1]["id"]), Part("doc_img_document_page_thumb_part", "page_id", page["id"]) })
                 Assert.Equal(new byte[] { 0xFF, 0xD8 }, thumb.Take(2));   // a JPEG thumbnail
+        }
+
+        [Fact]
+        public void An_image_that_cannot_be_read_leaves_out_only_itself()
+        {
+            var mail = Mail(Pat, Robin);
+            mail.AttachmentList.Items.Add(new StandInAttachment("photo.png", new byte[] { 1, 2, 3, 4 }));
+            mail.AttachmentList.Items.Add(new StandInAttachment("hardware.pdf", File.ReadAllBytes(Path.Combine(SqlServerFixture.RepoDir, "stubs", "OutlookHost", "sample", "hardware.pdf"))));
+            int after = Max("dc_rfi_correspondences");
+
+            Assert.True(Save(mail, "1001", "102", "rfi", "RFI101").SuccessfulSave);
+
+            var collection = Saved("dc_rfi_correspondences", after).collection;
+            Assert.Equal(new[] { "Original E-mail Message", "hardware.pdf" },
+                Rows($"SELECT [caption] FROM [dbo].[doc_img_document] WHERE [collection_id] = {collection} ORDER BY [document_position]").Select(d => (string)d["caption"]));
+        }
+
+        [Fact]
+        public void A_mail_being_written_is_saved()
+        {
+            var draft = new Draft { SenderEmailAddress = Pat, Subject = "Draft " + Guid.NewGuid().ToString("N"), Body = "Draft body." };
+            draft.RecipientList.Items.Add(new StandInRecipient("Robin", Robin));
+            int after = Max("dc_rfi_correspondences");
+
+            Assert.True(Save(draft, "1001", "102", "rfi", "RFI101").SuccessfulSave);
+            Assert.Equal(draft.Subject, ((string)Saved("dc_rfi_correspondences", after).row["description"]).Split('\r')[0]);
         }
 
         [Fact]

@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace CALBETOR.Outlook.Library {
     /// <summary>
     /// Wraps one ODBC data source subkey; databaseName and serverName end as empty strings when the
-    /// subkey is missing or unreadable, but serverName can end null when the Server value is
-    /// absent.
+    /// subkey is missing or unreadable, or the value is absent.
     /// </summary>
     class DatabaseRegistryClass {
         public RegistryKey tempKey;
@@ -27,7 +26,7 @@ namespace CALBETOR.Outlook.Library {
                         if (tempKey.GetValue("Database")?.ToString() != null) {
                             databaseName = tempKey.GetValue("Database")?.ToString();
                         }
-                        serverName = tempKey.GetValue("Server")?.ToString();
+                        serverName = tempKey.GetValue("Server")?.ToString() ?? "";
                     } catch (NullReferenceException) {
                         databaseName = "";
                         serverName = "";
@@ -36,14 +35,15 @@ namespace CALBETOR.Outlook.Library {
                         databaseName = "";
                         serverName = "";
                     }
+                    tempKey.Close();
                 }
             }
         }
     }
 
     /// <summary>
-    /// Gathers data sources from the current user's ODBC key and both the 64-bit and 32-bit machine
-    /// ODBC.INI views, in that order.
+    /// Gathers data sources from the current user's ODBC.INI key and both the 64-bit and 32-bit
+    /// machine ODBC.INI views, in that order.
     /// </summary>
     public class DatabasesClass {
         public RegistryKey regKey;
@@ -56,17 +56,18 @@ namespace CALBETOR.Outlook.Library {
             serverList.Clear();
 
             try {
-                regKey = Registry.CurrentUser.OpenSubKey("Software\\ODBC\\", false);
+                regKey = Registry.CurrentUser.OpenSubKey("Software\\ODBC\\ODBC.INI\\", false);
                 PopulateDatabaseDictFromReg(regKey);
+                regKey?.Close();
 
                 regKey = Registry.LocalMachine.OpenSubKey("Software\\ODBC\\ODBC.INI\\", false);
                 PopulateDatabaseDictFromReg(regKey);
+                regKey?.Close();
 
                 regKey = Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\ODBC\\ODBC.INI\\", false);
                 PopulateDatabaseDictFromReg(regKey);
 
-                // Only the last opened key is closed here; each assignment above replaces the
-                // reference to the previous one.
+                // Each key is closed once its data sources are read.
                 regKey?.Close();
             } catch (Exception exc) {
                 oliBase.ErrorLog(exc, 71, ".ctor");
@@ -79,7 +80,6 @@ namespace CALBETOR.Outlook.Library {
             }
             foreach (string subKeyName in regKey.GetSubKeyNames()) {
                 DatabaseRegistryClass thisKey = new DatabaseRegistryClass(regKey, subKeyName);
-                // A null serverName differs from "" and so passes this check.
                 if ((thisKey.databaseName != "") && (thisKey.serverName != "")) {
                     try {
                         // The first source seen for a database name wins, so user entries take

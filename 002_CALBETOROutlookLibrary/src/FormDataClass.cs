@@ -128,7 +128,9 @@ namespace CALBETOR.Outlook.Library {
 
             List<String> tempStringList = new List<String>();
             foreach (IDStruct idpair in listid) {
-                tempStringList.Add(idpair.idnum);
+                // Each key once: the loop below adds every entry with that key.
+                if (!tempStringList.Contains(idpair.idnum))
+                    tempStringList.Add(idpair.idnum);
             }
             // Sorts only the keys. The loop below maps each sorted key back to its entries by
             // scanning the whole input, so the cost grows with the square of the count.
@@ -162,7 +164,8 @@ namespace CALBETOR.Outlook.Library {
             foreach (IDStruct idpair in listid) {
                 // The idnum is appended so equal names still sort apart. Digits compare character
                 // by character here, so for name "Acme", "Acme 10" sorts before "Acme 2".
-                tempStringList.Add(idpair.idname + " " + idpair.idnum);
+                if (!tempStringList.Contains(idpair.idname + " " + idpair.idnum))
+                    tempStringList.Add(idpair.idname + " " + idpair.idnum);
             }
             tempStringList.Sort();
 

@@ -1025,8 +1025,8 @@ namespace CALBETOR.Outlook.Library
                 {
                     // The query returns one row as two entries: index 0 is the contact number and
                     // index 1 is the person line number. If the query failed, the list holds a
-                    // single error text, and index 1 then throws into the catch below.
-                    if (result_list.Count > 0)
+                    // single error text, and the sender stays unresolved.
+                    if (result_list.Count > 1)
                     {
                         saveEmail.SenderContactNo = result_list[0];
                         saveEmail.sSenderContactPersonLineNo = result_list[1];
@@ -1149,7 +1149,7 @@ namespace CALBETOR.Outlook.Library
                         if (adEntry != null)
                         {
                             if (adEntry.AddressEntryUserType ==
-                                Microsoft.Office.Interop.Outlook.OlAddressEntryUserType.olExchangeAgentAddressEntry ||
+                                Microsoft.Office.Interop.Outlook.OlAddressEntryUserType.olExchangeUserAddressEntry ||
                                 adEntry.AddressEntryUserType ==
                                  Microsoft.Office.Interop.Outlook.OlAddressEntryUserType.olExchangeRemoteUserAddressEntry)
                             {
@@ -1255,9 +1255,8 @@ namespace CALBETOR.Outlook.Library
                     foreach (Microsoft.Office.Interop.Outlook.Recipient recip in saveEmail.email.Recipients)
                     {
 
-                        // A recipient whose address cannot be read is skipped, so the list can be
-                        // shorter than Recipients and its indexes then no longer line up with
-                        // them.
+                        // A recipient whose address cannot be read gets a null entry, so the list
+                        // stays in step with Recipients.
                         try
                         {
                             Microsoft.Office.Interop.Outlook.PropertyAccessor propertyAccessor = recip.PropertyAccessor;
@@ -1267,6 +1266,7 @@ namespace CALBETOR.Outlook.Library
                         catch (Exception x)
                         {
                             ex = x.ToString();
+                            _recips.Add(null);
                             _eventLog.WriteEntry("GetSMTP recip error: " + x.ToString(), EventLogEntryType.Information, 900);
                         }
                     }
@@ -1562,9 +1562,9 @@ namespace CALBETOR.Outlook.Library
             AttachmentClass _attCls = new AttachmentClass();
             _attCls.imgFile = false;
 
-            try
+            foreach (Microsoft.Office.Interop.Outlook.Attachment attachment in saveEmail.AttachmentList)
             {
-                foreach (Microsoft.Office.Interop.Outlook.Attachment attachment in saveEmail.AttachmentList)
+                try
                 {
                     //the whole attachment is saved to 'TempFolder' and then uploaded with the attachments of the same document type
                     SaveWholeAttachment(attachment, _attCls);
@@ -1590,10 +1590,13 @@ namespace CALBETOR.Outlook.Library
                     saveEmail.AttClsList.Add(ConvertObjToJSON(_attCls));
 
                 }
-            }
-            catch (SystemException ex)
-            {
-                ErrorLog(ex);
+                catch (SystemException ex)
+                {
+                    // The attachment that failed is left out, and the next one is not taken for an
+                    // image.
+                    ErrorLog(ex);
+                    _attCls.imgFile = false;
+                }
             }
         }
 
@@ -1878,7 +1881,8 @@ namespace CALBETOR.Outlook.Library
                 // Set up the delegate for image.getthumbnailimage
                 Image.GetThumbnailImageAbort myCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
                 // Coz the image can get quite large best to convert to thumbnail without loading the whole thing in memory as such
-                attCls.img = attCls.img.GetThumbnailImage(200, 200, myCallback, IntPtr.Zero);
+                using (Image fullImage = attCls.img)
+                    attCls.img = fullImage.GetThumbnailImage(200, 200, myCallback, IntPtr.Zero);
             }
             else
             {
@@ -1999,7 +2003,7 @@ namespace CALBETOR.Outlook.Library
                         }
 
                     }
-                    catch (ArgumentOutOfRangeException)
+                    catch (Exception)
                     {
                     }
                 }
@@ -2240,9 +2244,8 @@ namespace CALBETOR.Outlook.Library
                                 try
                                 {
                                     result_List.Add(sql_reader[0].ToString());
-                                    // Date-like values are shortened to a date. Any other value
-                                    // that parses as a date also changes.
-                                    result_List.Add(FormatItem(sql_reader[1].ToString()));
+                                    // Date values are shortened to a date; text is kept as it is.
+                                    result_List.Add(sql_reader[1] is DateTime ? FormatItem(sql_reader[1].ToString()) : sql_reader[1].ToString());
                                 }
                                 catch (Exception ex)
                                 {
