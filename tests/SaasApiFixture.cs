@@ -69,7 +69,7 @@ namespace CALBETOR.Tests
         /// makes that swap now, a client configuration system (this domain's .config) is put back,
         /// and apiUrl is set in the configuration it loaded (AppSettings are built from it on each read).
         /// </summary>
-        private static void SetApiUrl(string url)
+        internal static void SetApiUrl(string url)
         {
             Type.GetType("System.Web.HttpUtility, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", true)
                 .GetMethod("UrlEncode", new[] { typeof(string) }).Invoke(null, new object[] { "a b" });

@@ -1,12 +1,16 @@
 // Tests of the SaaS jobs through the library's SaaS client (OLIClientTypeClassSAAS) and the add-in's
-// GetDocsClass, against the SaaS API stand-in (SaasApiFixture) and the SQL Server stand-in.
+// GetDocsClass, against the SaaS API stand-in (SaasApiFixture) and the SQL Server stand-in, or
+// against a listener of the test's own for the API's failed replies.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using CALBETOR.Outlook.Library;
 using Microsoft.Office.Interop.Outlook;
@@ -60,6 +64,55 @@ namespace CALBETOR.Tests
             return fd;
         }
 
+        /// <summary>
+        /// Runs act with apiUrl pointed at a listener of the test's own that answers each request with
+        /// answer (an HTML one as a 500 error page), then points apiUrl back at the stand-in.
+        /// </summary>
+        private void WithApiAnswering(string answer, Action<string> act)
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            var http = new HttpListener();
+            http.Prefixes.Add(url);
+            http.Start();
+            AsyncCallback serve = null;
+            serve = ar =>
+            {
+                try
+                {
+                    HttpListenerContext c = http.EndGetContext(ar);
+                    http.BeginGetContext(serve, null);
+                    byte[] bytes = Encoding.UTF8.GetBytes(answer);
+                    c.Response.StatusCode = answer.StartsWith("<") ? 500 : 200;
+                    c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    c.Response.Close();
+                }
+                catch (System.Exception) { } // closed at the end
+            };
+            http.BeginGetContext(serve, null);
+            try { SaasApiFixture.SetApiUrl(url + "api/values"); act(url); }
+            finally { SaasApiFixture.SetApiUrl("http://127.0.0.1:" + api.Port + "/api/values"); http.Close(); }
+        }
+
+        private static StandInMailItem Mail(string subject, string body)
+        {
+            var mail = new StandInMailItem
+            {
+                Subject = subject, Body = body, Sent = true, SentOn = new DateTime(2024, 3, 1, 9, 0, 0),
+                SenderName = "Pat Sender", SenderEmailAddress = "pat.sender@acme-supply.example"
+            };
+            mail.RecipientList.Items.Add(new StandInRecipient("Robin Recipient", "robin.recipient@demo-construction.example"));
+            return mail;
+        }
+
+        /// <summary>A SaaS client whose JSON conversion fails (ConvertObjToJSON's null), so that each POST returns null.</summary>
+        private class FailingJsonClient : OLIClientTypeClassSAAS
+        {
+            public override string ConvertObjToJSON(object convertObj) { return null; }
+        }
+
         private List<object[]> Query(string sql, object p0 = null)
         {
             using (var cn = new SqlConnection(server.ConnectionString("DBA", "dbapass")))
@@ -103,12 +156,9 @@ namespace CALBETOR.Tests
             fd.DocListDropdownValue = "RFI102";
             fd.SubListDropdownValue = "";
             string subject = "SaaS save " + Guid.NewGuid().ToString("N");
-            var mail = new StandInMailItem
-            {
-                Subject = subject, Body = "Lobby ceiling drawings attached.", Sent = true, SentOn = new DateTime(2024, 3, 1, 9, 0, 0),
-                SenderName = "Pat Sender", SenderEmailAddress = "pat.sender@acme-supply.example"
-            };
-            mail.RecipientList.Items.Add(new StandInRecipient("Robin Recipient", "robin.recipient@demo-construction.example"));
+            // The body's "+" and "%20" and the attachments' base64 reach the database as they are.
+            string body = "Lobby ceiling drawings (rev 2+3) attached, also at https://files.example/Lobby%20Ceiling.pdf";
+            var mail = Mail(subject, body);
             var files = new[] { "hardware.pdf", "photo.png" }.ToDictionary(f => f, f => File.ReadAllBytes(Path.Combine(SqlServerFixture.RepoDir, "stubs", "OutlookHost", "sample", f)));
             foreach (var f in files) mail.AttachmentList.Items.Add(new StandInAttachment(f.Key, f.Value));
 
@@ -116,9 +166,10 @@ namespace CALBETOR.Tests
             lib.CreateTempFolder();
             Assert.True(lib.SaveEmailToDatabase(mail, fd, new ProgressBar()).SuccessfulSave, api.Log);
 
-            object[] row = Query("SELECT [row_unique_id], [from_cm_contact_no], [from_person_line_no], [to_cm_contact_no], [to_person_line_no] " +
+            object[] row = Query("SELECT [row_unique_id], [from_cm_contact_no], [from_person_line_no], [to_cm_contact_no], [to_person_line_no], [description] " +
                 "FROM [dbo].[dc_rfi_correspondences] WHERE [dc_rfi_no] = 'RFI102' AND [description] LIKE @p0", "%" + subject + "%").Single();
-            Assert.Equal(new[] { 10, 1, 20, 1 }, row.Skip(1).Select(Convert.ToInt32));
+            Assert.Equal(new[] { 10, 1, 20, 1 }, row.Skip(1).Take(4).Select(Convert.ToInt32));
+            Assert.EndsWith("Message:\r\n" + body, (string)row[5]);
             string from = "FROM [dbo].[doc_img_collection] c JOIN [dbo].[doc_img_document] d ON d.[collection_id] = c.[id] JOIN ",
                 where = " WHERE c.[foundation_record_type] = 'dc_rfi_correspondences' AND c.[foundation_row_unique_id] = @p0";
             var docs = Query("SELECT b.[qualified_source_file_name], f.[data] " + from + "[dbo].[doc_img_bound_document] b ON b.[id] = d.[id] " +
@@ -127,6 +178,51 @@ namespace CALBETOR.Tests
                 Convert.ToInt32(row[0])).ToDictionary(r => (string)r[0], r => (byte[])r[1]);
             Assert.Equal(new[] { subject.Replace(' ', '_') + "_email.msg", "hardware.pdf", "photo.png" }, docs.Keys.OrderBy(k => k, StringComparer.Ordinal));
             foreach (var f in files) Assert.Equal(f.Value, docs[f.Key]);
+        }
+
+        [Fact]
+        public void Saas_error_page_or_reply_without_form_data_keeps_the_log_in_and_shows_the_failure()
+        {
+            WithApiAnswering("<html><body><h1>500 Internal Server Error</h1></body></html>", url =>
+            {
+                var fd = Databases("C1001", "JSMITH", "demo123", out var messages);
+                Assert.StartsWith("Failed to connect to database.", messages.Single());
+                Assert.Equal(new[] { "C1001", "JSMITH", "demo123" }, new[] { fd.ClientNoText, fd.UsernameText, fd.PasswordText });
+            });
+            WithApiAnswering("\"{}\"", url =>
+            {
+                var lib = new OLIClientTypeClassSAAS();
+                lib.CreateTempFolder();
+                var fd = new FormDataClass { ClientNoText = "C1001", UsernameText = "JSMITH", PasswordText = "demo123", isSaas = true };
+                var saved = lib.SaveEmailToDatabase(Mail("SaaS reply without form data", "Text."), fd, new ProgressBar());
+                Assert.False(saved.SuccessfulSave);
+                Assert.Equal("C1001", saved.ClientNoText);
+            });
+        }
+
+        [Fact]
+        public void Saas_null_POST_result_fails_the_connection_test_existence_check_and_save_without_throwing()
+        {
+            var lib = new FailingJsonClient();
+            lib.CreateTempFolder();
+            var fd = new FormDataClass { ClientNoText = "C1001", UsernameText = "JSMITH", PasswordText = "demo123", DbName = "DemoDB", isSaas = true };
+            Assert.Null(lib.TestConnection(fd));
+            Assert.False(lib.ExistsInDatabase(fd, "1"));
+            Assert.False(lib.SaveEmailToDatabase(Mail("SaaS null reply", "Text."), fd, new ProgressBar()).SuccessfulSave);
+        }
+
+        [Fact]
+        public void Saas_database_dropdown_without_a_dropdown_given_fills_a_new_one()
+        {
+            var fd = new OLIClientTypeClassSAAS().PopulateDatabaseDropdown(
+                new FormDataClass { ClientNoText = "C1001", UsernameText = "JSMITH", PasswordText = "demo123", isSaas = true }, null);
+            Assert.Contains("1 DemoDB", fd.Db_Dropdown.Items.Cast<string>());
+        }
+
+        [Fact]
+        public void Library_WebClient_without_a_Timeout_set_posts()
+        {
+            WithApiAnswering("\"true\"", url => Assert.Equal("\"true\"", new CALBETOR.Outlook.Library.WebClient().UploadString(url, "=")));
         }
 
         [Fact]

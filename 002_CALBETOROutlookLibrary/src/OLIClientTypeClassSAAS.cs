@@ -44,7 +44,9 @@ namespace CALBETOR.Outlook.Library
                     TypeNameHandling = TypeNameHandling.Objects,
                     ReferenceLoopHandling = ReferenceLoopHandling.Ignore
                 };
-                return (JsonConvert.SerializeObject(convertObj, Newtonsoft.Json.Formatting.Indented, settings));
+                // "%" is written as \u0025, the same JSON string, so that the UrlDecode loop of the
+                // receiving side stops at the JSON instead of decoding its text once more.
+                return (JsonConvert.SerializeObject(convertObj, Newtonsoft.Json.Formatting.Indented, settings).Replace("%", "\\u0025"));
             }
             catch(JsonException) { return null; }
             catch(Microsoft.CSharp.RuntimeBinder.RuntimeBinderException) { return null; }
@@ -57,7 +59,8 @@ namespace CALBETOR.Outlook.Library
                 StringEscapeHandling = StringEscapeHandling.Default,
                 ReferenceLoopHandling = ReferenceLoopHandling.Ignore
             };
-            FormDataClass o = new FormDataClass();
+            FormDataClass o = null;
+            if (jsonInput == null) { return o; }
 
             jsonInput = UrlDecode(jsonInput); //FIRST decode. THEN need to handle # and + symbols as a userid or doctype could contain them, and they fail the UrlDecode method.
             jsonInput = jsonInput.Replace("%23", "#");
@@ -87,7 +90,8 @@ namespace CALBETOR.Outlook.Library
                 StringEscapeHandling = StringEscapeHandling.Default,
                 ReferenceLoopHandling = ReferenceLoopHandling.Ignore
             };
-            SaveEmailClass saveEmailJSON = new SaveEmailClass();
+            SaveEmailClass saveEmailJSON = null;
+            if (jsonInput == null) { return saveEmailJSON; }
 
             jsonInput = UrlDecode(jsonInput); //FIRST decode. THEN need to handle # and + symbols as a userid or doctype could contain them, and they fail the UrlDecode method.
             jsonInput = jsonInput.Replace("%23", "#");
@@ -341,7 +345,7 @@ namespace CALBETOR.Outlook.Library
             catch (Exception ex) { formData.ErrorLogFD += "\r\n375: " + ex.ToString(); }
 
             //store Db list returned
-            if (getDbListJSON.ToLower().Contains("true"))
+            if (getDbListJSON != null && getDbListJSON.ToLower().Contains("true"))
             {
                 try { formData.ConnectionString = formData.Connections_Dictionary[formData.DbName]; }
                 catch(Exception ex) { return ex.ToString(); }
@@ -500,13 +504,13 @@ namespace CALBETOR.Outlook.Library
                 {
                     try
                     {
-                        formData = DeserializeJSONtoFD(getDbListJSON);
+                        formData = DeserializeJSONtoFD(getDbListJSON) ?? formData;
                     }
                     catch (Exception)
                     {
                         if (formData == null || formData.Db_List == null || formData.Db_List.Count == 0)
                         {
-                            try{getDbListJSON = CleanJson(getDbListJSON); formData = DeserializeJSONtoFD(getDbListJSON);}
+                            try{getDbListJSON = CleanJson(getDbListJSON); formData = DeserializeJSONtoFD(getDbListJSON) ?? formData;}
                             catch (Exception e) { _eventLog.WriteEntry(e.ToString(), System.Diagnostics.EventLogEntryType.Error, 9971); }
                         }
                     }
@@ -537,7 +541,7 @@ namespace CALBETOR.Outlook.Library
             catch (NullReferenceException e)
             {
                 _eventLog.WriteEntry(e.ToString() + "\r\n\r\n trying again", System.Diagnostics.EventLogEntryType.Error, 9981);
-                Db_Dropdown = new ComboBox();
+                formData.Db_Dropdown = Db_Dropdown = new ComboBox();
                 if (formData.Db_List.Count == 0) {EM("Failed to connect to database. Please check login credentials.\r\n\r\nDepending on your database settings, your account will lock after 5 attempts. If this occurs, please wait 5 minutes and try again.");}
                 formData.Db_Dropdown.DataSource = null;
                 formData.Db_Dropdown.Items.Clear();
@@ -587,14 +591,14 @@ namespace CALBETOR.Outlook.Library
 
         public override bool ExistsInDatabase(FormDataClass formData, string param1 = null, string param2 = null, string param3 = null, string param4 = null, string param5 = null)
         {
-            AddParamsToList(formData, param1, param2, param3, "", "", "", "", "", "", "");
+            AddParamsToList(formData, param1, param2, param3, param4, param5, "", "", "", "", "");
             bool exists = false;
             _eventLog.WriteEntry("MethodName: ExistsInDatabase\r\n" + formData.ErrorLogFD, System.Diagnostics.EventLogEntryType.Information, 9990);
             formData.SaasMethodCall = "ExistsInSaasDatabase";
             formData.ErrorLogFD = "";
             string jsonOutput = ConvertObjToJSON(formData); //contains ONLY strings
             string streamResult = SendHttpPOSTRequestToAPI(jsonOutput);
-            if (streamResult.ToLower().Contains("true")) { exists = true; }
+            if (streamResult != null && streamResult.ToLower().Contains("true")) { exists = true; }
             else { exists = false; }
             formData.SaasMethodCall = "";
             return exists;
@@ -668,8 +672,8 @@ namespace CALBETOR.Outlook.Library
             saveEmail.FormDataAsJSON = ConvertObjToJSON(formData); //contains ONLY strings
             string jsonString = ConvertObjToJSON(saveEmail); //send entire saveEmailClass to API
             var result = SendHttpPOSTRequestToAPI(jsonString);
-            saveEmail = DeserializeJSONtoSaveEmail(result);
-            formData = DeserializeJSONtoFD(saveEmail.FormDataAsJSON);
+            saveEmail = DeserializeJSONtoSaveEmail(result) ?? saveEmail;
+            formData = DeserializeJSONtoFD(saveEmail.FormDataAsJSON) ?? formData;
             formData.SaasMethodCall = "";
             if (saveEmail.rowUniqueId == 0) { formData.SuccessfulSave = false; } else { formData.SuccessfulSave = true; }
             return formData;
@@ -696,7 +700,7 @@ namespace CALBETOR.Outlook.Library
                     formData.SuccessfulSave = false;
                     _eventLog.WriteEntry("Email failed to save: RowUniqueId is 0" +
                     "\r\nErrors:" + formData.ErrorLogFD +
-                    "\r\nWhen executing SqlCommandString:" + formData.SqlCommandString.Substring(0, 30) +
+                    "\r\nWhen executing SqlCommandString:" + formData.SqlCommandString.Substring(0, Math.Min(30, formData.SqlCommandString.Length)) +
                     "\r\nFor user:" + formData.UsernameText +
                     "\r\nOn: " + formData.ServerText +
                     "\r\n", System.Diagnostics.EventLogEntryType.Error, 9961);
@@ -714,7 +718,7 @@ namespace CALBETOR.Outlook.Library
                     try
                     {
                         saveEmail = DeserializeJSONtoSaveEmail(sendHttpResult);
-                        formData = DeserializeJSONtoFD(saveEmail.FormDataAsJSON);
+                        formData = DeserializeJSONtoFD(saveEmail.FormDataAsJSON) ?? formData;
                     }
                     catch (Exception ex) { _eventLog.WriteEntry("in saveemail try after post: " + e.ToString() + "\r\n\r\n" + ex.ToString(), System.Diagnostics.EventLogEntryType.Error, 1984); }
                     if (saveEmail != null && formData != null && saveEmail.rowUniqueId != 0) { formData.SuccessfulSave = true; }
@@ -801,7 +805,7 @@ namespace CALBETOR.Outlook.Library
                     string postReturnString = SendHttpPOSTRequestToAPI(jsonString);
                     try
                     {
-                        saveEmail = DeserializeJSONtoSaveEmail(postReturnString);
+                        saveEmail = DeserializeJSONtoSaveEmail(postReturnString) ?? saveEmail;
                         formData = DeserializeJSONtoFD(saveEmail.FormDataAsJSON);
                     }
                     catch (Exception e) { _eventLog.WriteEntry("WriteEmailDataToSaveEmailClass: " + e.ToString(), System.Diagnostics.EventLogEntryType.Error, 1984); }
@@ -813,7 +817,7 @@ namespace CALBETOR.Outlook.Library
                     else if (email.Recipients != null) { saveEmail.emailSubAndBody += "\r\n\r\nTo: "; foreach (Microsoft.Office.Interop.Outlook.Recipient recipient in email.Recipients) { saveEmail.emailSubAndBody += recipient.Name + "\t<" + recipient.Address + ">"; } }
                     if (!string.IsNullOrEmpty(email.CC)) { saveEmail.emailSubAndBody += "\r\nCC: " + email.CC; }
                     saveEmail.emailSubAndBody += "\r\nSubject: " + saveEmail.emailSubject + "\r\n\r\nMessage:\r\n";
-                    var mpBodyFinal = Regex.Replace(saveEmail.emailBody, "<(http|mailto|www)s?:/?/?.*>", "", RegexOptions.Multiline);
+                    var mpBodyFinal = Regex.Replace(saveEmail.emailBody, "<(http|mailto|www)s?:/?/?.*?>", "", RegexOptions.Multiline);
                     saveEmail.emailSubAndBody += mpBodyFinal;
                 }
             }

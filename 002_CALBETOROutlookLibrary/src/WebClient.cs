@@ -11,7 +11,7 @@ namespace CALBETOR.Outlook.Library
         /// <summary>
         /// Timeout in milliseconds.
         /// </summary>
-        public int Timeout { get; set; }
+        public int Timeout { get; set; } = 100000;
 
         /// <summary>
         /// Returns a web request for a specified uniform resource identifier (URI).
@@ -25,7 +25,7 @@ namespace CALBETOR.Outlook.Library
             WebRequest request = base.GetWebRequest(uri);
 
             // Timeout limits the wait for the response and ReadWriteTimeout limits each stream
-            // read or write. Both stay 0 unless set, and -1 means no limit. The cast only succeeds
+            // read or write. Both stay 100 s unless set, and -1 means no limit. The cast only succeeds
             // for http and https URIs.
             request.Timeout = Timeout;
             ((HttpWebRequest)request).ReadWriteTimeout = Timeout;
