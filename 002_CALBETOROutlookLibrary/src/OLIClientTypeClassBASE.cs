@@ -983,9 +983,8 @@ namespace CALBETOR.Outlook.Library
                         saveEmail.emailSubAndBody += "\r\nCC: " + email.CC;
                     saveEmail.emailSubAndBody += "\r\nSubject: " + saveEmail.emailSubject + "\r\n\r\nMessage:\r\n";
 
-                    // Removes angle-bracketed links from the body. The pattern is greedy, so on a
-                    // line holding two links the text between them is removed as well.
-                    string emailBody = Regex.Replace(saveEmail.emailBody, @"<(http|mailto|www)s?:/?/?.*>", "", RegexOptions.Multiline);
+                    // Removes angle-bracketed links from the body, each up to its own closing bracket.
+                    string emailBody = Regex.Replace(saveEmail.emailBody, @"<(http|mailto|www)s?:/?/?.*?>", "", RegexOptions.Multiline);
                     saveEmail.emailSubAndBody += emailBody;
                 }
             }
@@ -2009,8 +2008,7 @@ namespace CALBETOR.Outlook.Library
                 }
                 i++;
             }
-            // The temp files are not deleted when this runs; the method only logs which deletes
-            // succeeded and which failed.
+            // Logs which deletes succeeded and which failed.
             ErrorLog(success + "\r\n\r\n" + fail + "\r\n\r\nRemaining files can be found in: \r\n" + tempFolderPath);
         }
 
