@@ -7,7 +7,7 @@ namespace OutlookAddIn
     
         public static string sJobsPMJCChangeOrders_4_3 => @" 
     Declare @pmRequired varchar(10)                  
-    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);                   
+    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);                   
         
                                         
     DECLARE @sysAdmin varchar(10)                
@@ -19,7 +19,7 @@ namespace OutlookAddIn
         
                     
     Declare @fullAccess varchar(10)                                                     
-    SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);                  
+    SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);                  
       
     SELECT a.[change_order_no]                    AS 'Change Order ID',                     
                            Max(Cast(p.[date_added] AS DATE))      AS 'Last Updated',                     

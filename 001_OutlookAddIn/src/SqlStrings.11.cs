@@ -9,7 +9,7 @@ namespace OutlookAddIn
             {
                 return @"
   Declare @pmRequired varchar(10)
-  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
 
   DECLARE @sysAdmin varchar(10)
   SET @sysAdmin = (
@@ -18,7 +18,7 @@ namespace OutlookAddIn
 	WHERE [user_no] = @username AND company_no = @param0 AND ([system_administrator] = 'Y'));
 
   Declare @fullAccess varchar(10)
-  SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
 
   Declare @employeeView varchar(10)
   SET @employeeView = (
@@ -198,7 +198,7 @@ namespace OutlookAddIn
   ON         j.[job_no] = r.[JobNo]
   AND        j.[company_no] = r.[CompanyNo]
   WHERE      r.[CompanyNo] = @param0
-  AND        (r.[RecordType] = 'sd_disptach' OR @pmRequired = 'N' OR j.[project_manager_no] IN
+  AND        (@pmRequired = 'N' OR j.[project_manager_no] IN
              (
              SELECT [project_manager_no]
              FROM [dbo].[company_user_proj_mgr]
@@ -237,7 +237,7 @@ namespace OutlookAddIn
   SELECT     'A/R Invoices',
              COUNT(DISTINCT doc.[id])
   FROM       [dbo].[ar_invoice] a
-  INNER JOIN [dbo].[jobs] j
+  LEFT JOIN  [dbo].[jobs] j
   ON         j.[job_no] = a.[job_no]
   AND        j.[company_no] = a.[company_no]
   INNER JOIN [dbo].[doc_img_collection] dcCol
@@ -283,6 +283,7 @@ namespace OutlookAddIn
   ON         doc.[collection_id] = dcCol.[id]
   INNER JOIN [dbo].[customers] cus
   ON         a.[customer_number] = cus.[customer_no]
+  AND        a.[company_no] = cus.[company_no]
   INNER JOIN [dbo].[sd_sites] s
   ON         a.[site_number] = s.[site_number]
   AND        a.[company_no] = s.[company_no]
@@ -504,7 +505,7 @@ namespace OutlookAddIn
             {
                 return @"
   Declare @pmRequired varchar(10)
-  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
   SELECT     a.[po_sub_no]                                AS 'PO or Sub ID',
              Ltrim(Rtrim(a.[job_no]))                     AS 'Job ID',
              j.[description]                              AS 'Job Name',
@@ -781,7 +782,7 @@ namespace OutlookAddIn
             {
                 return @"
   Declare @pmRequired varchar(10)
-  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
   SELECT     t.TransactionID                              AS 'Transaction ID',
              t.[Job ID],
              t.[Job Name],
@@ -963,7 +964,7 @@ namespace OutlookAddIn
             {
                 return @"
   Declare @pmRequired varchar(10)
-  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
   SELECT     t.TransactionID                              AS 'Transaction ID',
              t.[Job ID],
              t.[Job Name],
@@ -1145,7 +1146,7 @@ namespace OutlookAddIn
             {
                 return @"
   Declare @pmRequired varchar(10)
-  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
   SELECT     t.TransactionID                              AS 'Transaction ID',
              t.[Job ID],
              t.[Job Name],
@@ -1327,7 +1328,7 @@ namespace OutlookAddIn
             {
                 return @"
   Declare @pmRequired varchar(10)
-  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
   SELECT     t.TransactionID                              AS 'Transaction ID',
              t.[Job ID],
              t.[Job Name],

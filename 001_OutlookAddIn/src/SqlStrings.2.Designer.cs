@@ -6,14 +6,14 @@ namespace OutlookAddIn {
         public static string sPMDocs_6_0 {
             get {
                 return "                                   Declare @pmRequired varchar(10)" +
-                    "                                                  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);" +
+                    "                                                  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);" +
                     "                                                           DECLARE @sysAdmin varchar(10)" +
                     "                                      SET @sysAdmin = (                                      \tSELECT TOP 1 [system_administrator]" +
                     "                                       \tFROM [dbo].[users]                                      \tWHERE [user_no] = @username AND company_no = @param0 AND ([system_administrator] = \'Y\'));" +
                     "                        \t\t\t\t\t\tDeclare @fullAccess varchar(10)" +
-                    "                                                    SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);" +
+                    "                                                    SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);" +
                     "                                                                                Declare @securedAccess varchar(10)" +
-                    "                                       SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username);" +
+                    "                                       SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);" +
                     "                                                                            \tDECLARE @coView varchar(10)" +
                     "                                      SET @coView  = (                                      \tSELECT TOP 1 CAST([secured_item_id] AS varchar(10))" +
                     "                                      \tFROM [dbo].[company_user_security]                                       \tWHERE [user_no] = @username AND company_no = @param0 AND  [enable_flag] = 2  AND ([secured_item_id] = 624)" +
@@ -231,7 +231,7 @@ namespace OutlookAddIn {
         
         public static string sAPInvoice_1_1 {
             get {
-                return " Declare @pmRequired varchar(10)        SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);" +
+                return " Declare @pmRequired varchar(10)        SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);" +
                     "      SELECT     a.[voucher_no]\t\t\t\t\t\tAS \'Transaction ID\'," +
                     "              a.[invoice_no]\t\t\t\t\t\tAS \'Invoice ID\'," +
                     "              a.[job_no]\t\t\t\t\t\t\tAS \'Job ID\'," +
@@ -288,7 +288,7 @@ namespace OutlookAddIn {
         
         public static string sARInvoice_2_1 {
             get {
-                return " Declare @pmRequired varchar(10)        SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);" +
+                return " Declare @pmRequired varchar(10)        SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);" +
                     "      SELECT     a.[invoice_no]\t\t\t\t\t\tAS \'Invoice ID\'," +
                     "              a.[job_no]\t\t\t\t\t\t\tAS \'Job ID\'," +
                     "              j.[description]\t\t\t\t\t\tAS \'Job Name\'," +

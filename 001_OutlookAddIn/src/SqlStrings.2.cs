@@ -20,7 +20,7 @@ namespace OutlookAddIn
             {
                 return @"
                   Declare @pmRequired varchar(10) 
-                  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+                  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
                 SELECT Transmittal#		AS 'Transaction ID',
                       [Job ID],
                       [Job Name],
@@ -220,7 +220,7 @@ namespace OutlookAddIn
             {
                 return @"
   Declare @pmRequired varchar(10) 
-  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
  SELECT MiscDocID AS 'Transaction ID',
          DocName   AS 'Misc Doc Type',
          [Job ID],
@@ -419,6 +419,7 @@ namespace OutlookAddIn
 					 	  AND		t.[company_no] = a.[company_no]
                                       INNER JOIN [dbo].[jobs] j 
                                       ON         a.[job_no]  = j.[job_no] 
+                                      AND        a.[company_no] = j.[company_no]
                                  WHERE      a.[company_no] = @param0 
 					  AND (p.[qualified_source_file_name] LIKE '%.pdf' OR p.[qualified_source_file_name] LIKE '%.msg')
 								AND (@pmRequired = 'N' OR j.[project_manager_no] IN
@@ -468,7 +469,19 @@ namespace OutlookAddIn
 	WHERE [user_no] = @username AND company_no = @param0 AND ([system_administrator] = 'Y'));
  			
 						Declare @fullAccess varchar(10)                                                   
-	SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);
+	SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
+      Declare @pmRequired varchar(10) 
+	SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
+      DECLARE @coView varchar(10)
+      SET @coView  = (
+	SELECT TOP 1 CAST([secured_item_id] AS varchar(10))
+	FROM [dbo].[company_user_security]
+	WHERE [user_no] = @username AND company_no = @param0 AND  [enable_flag] = 2  AND ([secured_item_id] = 624));
+      DECLARE @jobCenterView varchar(10)
+      SET @jobCenterView  = (
+	SELECT TOP 1 CAST([secured_item_id] AS varchar(10))
+	FROM [dbo].[company_user_security]
+	WHERE [user_no] = @username AND company_no = @param0 AND  [enable_flag] = 2  AND ([secured_item_id] = 742));
        SELECT   a.jobchg#			AS 'Change Order ID',
            a.[Last Updated],
            ' '				AS 'Size',
@@ -494,7 +507,18 @@ namespace OutlookAddIn
                                 INNER JOIN [dbo].[job_chg] a 
                                 ON         a.[row_unique_id] = c.[foundation_row_unique_id]
                                 AND        'change_order' = c.[foundation_record_type]
+                                LEFT JOIN  [dbo].[jobs] j 
+                                ON         a.[job_no] = j.[job_no] 
+                                AND        a.[company_no] = j.[company_no]
                                 WHERE      a.[company_no] = @param0 
+                                AND        (@coView = '624' OR @sysAdmin = 'Y'  OR @fullAccess = 'Y' )
+                                AND (@pmRequired = 'N' OR j.[project_manager_no] IN
+   (
+   SELECT [project_manager_no]
+   FROM [dbo].[company_user_proj_mgr]
+   WHERE [user_no] = @username
+   AND [company_no] = @param0
+  ))
 					
                    GROUP BY   a.[change_order_no] ,
                                  p.[qualified_source_file_name],
@@ -520,7 +544,18 @@ namespace OutlookAddIn
                                 INNER JOIN [dbo].[job_chg] a 
                                 ON         a.[row_unique_id] =c.[foundation_row_unique_id]
                                 AND        'change_order' =c.[foundation_record_type]
+                                LEFT JOIN  [dbo].[jobs] j 
+                                ON         a.[job_no] = j.[job_no] 
+                                AND        a.[company_no] = j.[company_no]
                                 WHERE      a.[company_no] = @param0 
+                                AND        (@coView = '624' OR @sysAdmin = 'Y'  OR @fullAccess = 'Y' )
+                                AND (@pmRequired = 'N' OR j.[project_manager_no] IN
+   (
+   SELECT [project_manager_no]
+   FROM [dbo].[company_user_proj_mgr]
+   WHERE [user_no] = @username
+   AND [company_no] = @param0
+  ))
 					  AND (p.[qualified_source_file_name] LIKE '%.pdf' OR p.[qualified_source_file_name] LIKE '%.msg')
                    GROUP BY   a.[change_order_no] ,
                                  p.[qualified_source_file_name],
@@ -548,7 +583,18 @@ namespace OutlookAddIn
                                 AND        'job_chg_correspondences' = c.[foundation_record_type]
                                 INNER JOIN [dbo].[job_chg] j 
                                 ON         a.[change_order_no] = j.[change_order_no] 
+                                LEFT JOIN  [dbo].[jobs] job 
+                                ON         a.[job_no] = job.[job_no] 
+                                AND        a.[company_no] = job.[company_no]
                                 WHERE      a.[company_no] = @param0 
+                                AND        (@jobCenterView = '742' OR @sysAdmin = 'Y'  OR @fullAccess = 'Y' )
+                                AND (@pmRequired = 'N' OR job.[project_manager_no] IN
+   (
+   SELECT [project_manager_no]
+   FROM [dbo].[company_user_proj_mgr]
+   WHERE [user_no] = @username
+   AND [company_no] = @param0
+  ))
 					
                    GROUP BY   a.[change_order_no] ,
                                  p.[qualified_source_file_name],
@@ -574,7 +620,18 @@ namespace OutlookAddIn
                                 INNER JOIN [dbo].[job_chg_correspondences] a 
                                 ON         a.[row_unique_id] = c.[foundation_row_unique_id]
                                 AND        'job_chg_correspondences' = c.[foundation_record_type]
+                                LEFT JOIN  [dbo].[jobs] j 
+                                ON         a.[job_no] = j.[job_no] 
+                                AND        a.[company_no] = j.[company_no]
                                     WHERE      a.[company_no] = @param0 
+                                AND        (@jobCenterView = '742' OR @sysAdmin = 'Y'  OR @fullAccess = 'Y' )
+                                AND (@pmRequired = 'N' OR j.[project_manager_no] IN
+   (
+   SELECT [project_manager_no]
+   FROM [dbo].[company_user_proj_mgr]
+   WHERE [user_no] = @username
+   AND [company_no] = @param0
+  ))
 					  AND (p.[qualified_source_file_name] LIKE '%.pdf' OR p.[qualified_source_file_name] LIKE '%.msg')
                    GROUP BY   a.[change_order_no] ,
                                  p.[qualified_source_file_name],

@@ -213,6 +213,7 @@ namespace OutlookAddIn
     ON         a.[job_no] = j.[job_no] 
     AND        a.[company_no] = j.[company_no]
     WHERE      a.[company_no] = @param0 
+    AND (p.[qualified_source_file_name] LIKE '%.pdf' OR p.[qualified_source_file_name] LIKE '%.msg') 
     GROUP BY   a.[dc_meeting_minutes_no],
                a.[job_no],
                j.[description],

@@ -25,7 +25,7 @@ namespace OutlookAddIn
                 // here including the blank placeholders, or the statement fails.
                 return
                 @"  Declare @pmRequired varchar(10)  
-    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);  
+    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);  
 
     DECLARE @sysAdmin varchar(10) 
     SET @sysAdmin = (
@@ -37,7 +37,7 @@ namespace OutlookAddIn
 			
 			
 Declare @fullAccess varchar(10)  
-SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);
+SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
 
   SELECT     a.[po_sub_no]					 AS 'PO or Sub ID',
              a.[job_no]                        AS 'Job ID',
@@ -257,7 +257,7 @@ SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_
                 // together.
                 return
                 @"  Declare @pmRequired varchar(10)  
-    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);  
+    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);  
 
     DECLARE @sysAdmin varchar(10) 
     SET @sysAdmin = (
@@ -269,11 +269,11 @@ SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_
 			
 			
 Declare @fullAccess varchar(10)  
-SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);      
+SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);      
 
         
           Declare @securedAccess varchar(10)  
-    SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username);  
+    SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);  
       
 
     Declare @employeeView varchar(10)  
@@ -399,6 +399,13 @@ SELECT e.[RecordType]		AS 'Sources',
                        AND        j.[company_no] = c.[company_no]
 					  WHERE		 LTRIM(RTRIM(j.[job_no])) = @param2
                       AND        c.[company_no] = @param0 
+     AND (@pmRequired = 'N' OR j.[project_manager_no] IN
+   (
+   SELECT [project_manager_no]
+   FROM [dbo].[company_user_proj_mgr]
+   WHERE [user_no] = @username
+   AND [company_no] = @param0
+  ))
                        GROUP BY   c.[RecordType],
                                   c.[Job ID]
 							 )
@@ -439,7 +446,7 @@ SELECT e.[RecordType]		AS 'Sources',
                                d.[job_no] ,
                                Cast(h.[row_modified_on]  AS DATE) AS record_date
                         FROM   [dbo].[po_sub_d] d
-					   INNER JOIN [dbo].[po_sub_h] h ON d.[PO_Sub_No] = h.[PO_Sub_No]
+					   INNER JOIN [dbo].[po_sub_h] h ON d.[PO_Sub_No] = h.[PO_Sub_No] AND d.[company_no] = h.[company_no]
                        WHERE (@poSubView = '265'  OR @sysAdmin = 'Y'  OR @fullAccess = 'Y' ) 
                                          UNION ALL
                                          SELECT 'job'         AS RecordType,
@@ -595,6 +602,7 @@ SELECT e.[RecordType]		AS 'Sources',
                                                                            FROM       [dbo].[po_sub_correspondences] c
                                                                            INNER JOIN [dbo].[PO_Sub_H] h
                                                                            ON         c.po_sub_no = h.PO_Sub_No
+                                                                           AND        c.[company_no] = h.[company_no]
                                                                            UNION ALL
                                                                             SELECT 'dc_meeting_minutes' AS RecordType,
                                                                                   [row_unique_id]        AS ID,
@@ -656,7 +664,7 @@ SELECT e.[RecordType]		AS 'Sources',
                 // in company_user_proj_mgr.
                 return
                 @"  Declare @pmRequired varchar(10)  
-    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);  
+    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);  
  SELECT     a.[voucher_no]                    AS 'Transaction ID',
                 a.[invoice_no]                    AS 'Invoice ID',
                 a.[vendor_no]                     AS 'Vendor ID',

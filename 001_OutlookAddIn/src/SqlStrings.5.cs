@@ -105,7 +105,7 @@ namespace OutlookAddIn
                 // Holds the SQL text only.
                 string Query;
                 Query = "  Declare @pmRequired varchar(10) " +
-                        "     SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username); " +
+                        "     SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0); " +
                         "         " +
                         "         DECLARE @sysAdmin varchar(10) " +
                         "      SET @sysAdmin = ( " +
@@ -117,7 +117,7 @@ namespace OutlookAddIn
                         "      		 " +
                         "      	Declare @fullAccess varchar(10) " +
                         " 	 " +
-                        " SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username); " +
+                        " SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0); " +
                         "        SELECT a.[change_order_no]                    AS 'Change Order ID', " +
                         "            Max(Cast(p.[date_added] AS DATE))      AS 'Last Updated', " +
                         "            ' '                                    AS 'Size', " +
@@ -303,7 +303,7 @@ namespace OutlookAddIn
                 // requires adding it to both GROUP BY lists, otherwise SQL Server rejects the
                 // batch.
                 Query = "  Declare @pmRequired varchar(10) " +
-                        "    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username); " +
+                        "    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0); " +
                         "  SELECT a.[invoice_no]                         AS 'Invoice ID', " +
                         "            a.[customer_no]                        AS 'Customer ID', " +
                         "            v.[name]                               AS 'Customer Name', " +
@@ -416,7 +416,7 @@ namespace OutlookAddIn
                 // Holds the SQL text only.
                 string Query;
                 Query = "  Declare @pmRequired varchar(10) " +
-                        "     SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username); " +
+                        "     SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0); " +
                         "         " +
                         "         DECLARE @sysAdmin varchar(10) " +
                         "      SET @sysAdmin = ( " +
@@ -428,7 +428,7 @@ namespace OutlookAddIn
                         "      		 " +
                         "      	Declare @fullAccess varchar(10) " +
                         " 	 " +
-                        " SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username); " +
+                        " SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0); " +
                         "        SELECT a.[po_sub_no]                          AS 'PO OR Sub ID', " +
                         "            a.[vendor_no]                          AS 'Vendor ID', " +
                         "            v.[name]                               AS 'Vendor Name', " +

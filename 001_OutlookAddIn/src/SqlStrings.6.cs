@@ -13,7 +13,7 @@ namespace OutlookAddIn
                 return
                 "  Declare @pmRequired varchar(10)     "+
                 "  SET @pmRequired = (SELECT TOP 1 [project_manager_security]     "+
-                "         FROM [dbo].[company_user] WHERE [user_no] = @username);     "+
+                "         FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);     "+
                 "     "+
                 " DECLARE @sysAdmin varchar(10)     "+
                 "  SET @sysAdmin = (     "+
@@ -27,7 +27,7 @@ namespace OutlookAddIn
                 " 	 "+
                 " Declare @fullAccess varchar(10)     "+
                 " 	 "+
-                " SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);     "+
+                " SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);     "+
                 "  "+
                 " DECLARE @jobCenterView varchar(10)     "+
                 "  SET @jobCenterView  = (     "+
@@ -192,7 +192,7 @@ namespace OutlookAddIn
                 return
                 "  Declare @pmRequired varchar(10)     "+
                 "  SET @pmRequired = (SELECT TOP 1 [project_manager_security]     "+
-                "         FROM [dbo].[company_user] WHERE [user_no] = @username);     "+
+                "         FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);     "+
                 "     "+
                 "     "+
                 " DECLARE @sysAdmin varchar(10)     "+
@@ -207,10 +207,10 @@ namespace OutlookAddIn
                 " 	 "+
                 " Declare @fullAccess varchar(10)     "+
                 " 	 "+
-                " SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);     "+
+                " SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);     "+
                 "   "+
                 " Declare @securedAccess varchar(10)     "+
-                " SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username);     "+
+                " SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);     "+
                 "  "+
                 "  "+
                 " 	DECLARE @coView varchar(10)     "+
@@ -518,7 +518,7 @@ namespace OutlookAddIn
                 return
                 "  Declare @pmRequired varchar(10)     "+
                 "  SET @pmRequired = (SELECT TOP 1 [project_manager_security]     "+
-                "         FROM [dbo].[company_user] WHERE [user_no] = @username);     "+
+                "         FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);     "+
                 "        "+
                 " SELECT a.[dc_rfp_no]                          AS 'Transaction ID', "+
                 "        Max(Cast(p.[date_added] AS DATE))      AS 'Last Updated', "+

@@ -13,7 +13,7 @@ namespace OutlookAddIn
             {
                 string ret =
           @"  Declare @pmRequired varchar(10)  
-  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
 
 SELECT a.[dc_misc_doc_no]                     AS 'Transaction ID',
 	   t.[description]                        AS 'Misc Doc Type',
@@ -225,7 +225,7 @@ WHERE  a.[company_no] = " + "@param0" + @"
                 string ret =
                     @"
   Declare @pmRequired varchar(10)  
-  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);
+  SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
 
   IF Object_id ('[dbo].[dc_meeting_minutes_correspondences]') IS NULL 
 

@@ -24,7 +24,7 @@ namespace OutlookAddIn
                 // only jobs whose project manager is listed for this user and company in
                 // company_user_proj_mgr.
                 return "  Declare @pmRequired varchar(10)      " +
-                       "SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);    " +
+                       "SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);    " +
                        "IF Object_id ('[dbo].[dc_field_log_correspondences]') IS NULL     " +
                        "BEGIN    " +
                        "\tSELECT a.[dc_field_log_no]                    AS 'Log ID',     " +
@@ -284,7 +284,7 @@ namespace OutlookAddIn
                 // or 'last updated'. UNION ALL keeps duplicate rows. A document stored as both a
                 // page file and a bound file therefore shows up twice.
                 return "  Declare @pmRequired varchar(10)      " +
-                       "SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);    " +
+                       "SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);    " +
                        "SELECT a.[dc_punch_list_no]                   AS 'List ID',            " +
                        "Max(Cast(p.[date_added] AS DATE))      AS 'Last Updated',            " +
                        "' '                                    AS 'Size',               " +
@@ -390,14 +390,14 @@ namespace OutlookAddIn
                 // columns, counting the two unnamed ' ' fillers. A change to one branch's column
                 // list must be made in all four, or the UNION ALL fails.
                 return "  Declare @pmRequired varchar(10)      " +
-                       "SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);          " +
+                       "SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);          " +
                        "DECLARE @sysAdmin varchar(10)       " +
                        "SET @sysAdmin = (       " +
                        "\tSELECT TOP 1 [system_administrator]        " +
                        "\tFROM [dbo].[users]       " +
                        "\tWHERE [user_no] = @username AND company_no = @param0 AND ([system_administrator] = 'Y'));                           " +
                        "\t\t\t\t\t\tDeclare @fullAccess varchar(10)                                                    " +
-                       "SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);         " +
+                       "SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);         " +
                        "SELECT a.[po_sub_no]                          AS 'PO or Sub ID',            " +
                        "a.[vendor_no]                          AS 'Vendor ID',            " +
                        "v.[name]                               AS 'Vendor Name',            " +

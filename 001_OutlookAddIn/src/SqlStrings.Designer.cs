@@ -10,7 +10,7 @@ namespace OutlookAddIn
             {
                 return "   Declare @pmRequired varchar(10) " +
 			
-						"SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username); " +
+						"SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0); " +
 
          "DECLARE @sysAdmin varchar(10) " +
 
@@ -23,11 +23,11 @@ namespace OutlookAddIn
 
                         "Declare @fullAccess varchar(10)  " +
 
-												"SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);   " +
+												"SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);   " +
 						" " +
 						"Declare @securedAccess varchar(10)  " +
 
-                        "SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username);   " +
+                        "SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);   " +
                         " " +
 
                         "Declare @employeeView varchar(10)  " +
@@ -185,7 +185,7 @@ namespace OutlookAddIn
                         "            Cast(h.[row_modified_on]  AS DATE) AS record_date " +
 
                         "     FROM   [dbo].[po_sub_d] d              " +
-						"       INNER JOIN [dbo].[po_sub_h] h ON d.[PO_Sub_No] = h.[PO_Sub_No] " +
+						"       INNER JOIN [dbo].[po_sub_h] h ON d.[PO_Sub_No] = h.[PO_Sub_No] AND d.[company_no] = h.[company_no] " +
 
 						"     WHERE (@poSubView = '265'  OR @sysAdmin = 'Y'  OR @fullAccess = 'Y' ) " +
 
@@ -399,6 +399,14 @@ namespace OutlookAddIn
 
 					"  WHERE      a.[company_no] = @param0 " +
 
+                        "  AND (@pmRequired = 'N' OR j.[project_manager_no] IN " +
+						"					(" +
+						"					SELECT [project_manager_no]" +
+						"					FROM [dbo].[company_user_proj_mgr]" +
+						"					WHERE [user_no] = @username" +
+						"					AND [company_no] = @param0" +
+						"				))" +
+
                         "  GROUP BY   a.[job_no],  " +
                         "           a.[company_no], " +
                         "           j.[description] " +
@@ -434,6 +442,7 @@ namespace OutlookAddIn
                 "                ON d.[id] = doc.[collection_id] " +
                 "        INNER JOIN [dbo].[customers] c " +
                 "                ON a.[customer_number] = c.[customer_no] " +
+                "                   AND a.[company_no] = c.[company_no] " +
                 "        INNER JOIN [dbo].[sd_sites] s " +
                 "                ON a.[site_number] = s.[site_number] " +
                 "                   AND a.[company_no] = s.[company_no] " +

@@ -127,7 +127,7 @@ namespace OutlookAddIn
                 // Every variable below is filled by SELECT TOP 1 or a single-value subquery, so a
                 // user with no matching row leaves it NULL. A NULL flag fails each equality test
                 // such as @coView = '624', and that denies access rather than granting it.
-                return "   Declare @pmRequired varchar(10)                          SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);                   " +
+                return "   Declare @pmRequired varchar(10)                          SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);                   " +
                     "           \t\t                     DECLARE @sysAdmin varchar(10)                  " +
                     "SET @sysAdmin = (                  " +
                     "\tSELECT TOP 1 [system_administrator]                   " +
@@ -136,9 +136,9 @@ namespace OutlookAddIn
                     ");                     " +
                     "    " +
                     "\t\t\t\tDeclare @fullAccess varchar(10)                                 " +
-                    "SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username);   " +
+                    "SET @fullAccess = (SELECT TOP 1 [secured] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);   " +
                     "    " +
-                    "Declare @securedAccess varchar(10)                   SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username);  " +
+                    "Declare @securedAccess varchar(10)                   SET @securedAccess = (SELECT TOP 1 [payroll_access] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);  " +
                     "            " +
                     "\tDECLARE @coView varchar(10)                  " +
                     "SET @coView  = (                  " +
@@ -191,7 +191,7 @@ namespace OutlookAddIn
         {
             get
             {
-                return "                  Declare @pmRequired varchar(10)                             SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);                   " +
+                return "                  Declare @pmRequired varchar(10)                             SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);                   " +
                     "\t\t                   \t\t             SELECT     a.[vendor_no]                          AS 'Vendor ID',                                                       v.[name]                               AS 'Vendor Name',                                                       Max(Cast(a.[row_modified_on] AS DATE)) AS 'Last Updated'                                            FROM       [dbo].[ap_invoice_h] a                                            INNER JOIN [dbo].[doc_img_collection] d                                            ON         d.[foundation_row_unique_id] = a.[row_unique_id]                                             AND        d.[foundation_record_type] ='ap_invoice'                                            INNER JOIN [dbo].[vendors] v                                            ON         a.[vendor_no] =v.[vendor_no]                                            AND        a.[company_no] = v.[company_no]  " +
                     "    \t\t\t\t\t    LEFT JOIN [dbo].[jobs] j ON j.[job_no] = a.[job_no]   AND        j.[company_no] = a.[company_no]                                         WHERE      a.[company_no] = @param0   " +
                     "   \t\t\t\t\t AND (@pmRequired = 'N' OR j.[project_manager_no] IN                                   " +
@@ -211,15 +211,15 @@ namespace OutlookAddIn
         #region sARInvoice_2_0
 
         /// <summary>
-        /// jobs is joined with INNER JOIN here. An invoice whose job_no matches no job in the same
-        /// company is dropped whatever the project-manager setting.
+        /// jobs is joined with LEFT JOIN, as in the A/P and PO queries, so an invoice without a job
+        /// is listed when the project-manager setting is off.
         /// </summary>
         public static string sARInvoice_2_0
         {
             get
             {
-                return "                  Declare @pmRequired varchar(10)                             SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);                   " +
-                    "\t\t    SELECT     a.[customer_no]                       AS 'Customer ID',                c.[name]                              AS 'Customer Name',                Max(Cast(doc.[date_created] AS DATE)) AS 'Last Updated'     FROM       [dbo].[ar_invoice]  a     INNER JOIN [dbo].[jobs] j ON j.[job_no] = a.[job_no]   AND        j.[company_no] = a.[company_no]     INNER JOIN [dbo].[doc_img_collection] d     ON         d.[foundation_row_unique_id] = a.[row_unique_id]      AND        d.[foundation_record_type] ='ar_invoice'     INNER JOIN [dbo].[doc_img_document] doc     ON         doc.[collection_id] =d.[id]     INNER JOIN [dbo].[customers] c     ON         a.[customer_no] =c.[customer_no]     AND        a.[company_no] = c.[company_no]     WHERE      a.[company_no] = @param0   " +
+                return "                  Declare @pmRequired varchar(10)                             SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);                   " +
+                    "\t\t    SELECT     a.[customer_no]                       AS 'Customer ID',                c.[name]                              AS 'Customer Name',                Max(Cast(doc.[date_created] AS DATE)) AS 'Last Updated'     FROM       [dbo].[ar_invoice]  a     LEFT JOIN [dbo].[jobs] j ON j.[job_no] = a.[job_no]   AND        j.[company_no] = a.[company_no]     INNER JOIN [dbo].[doc_img_collection] d     ON         d.[foundation_row_unique_id] = a.[row_unique_id]      AND        d.[foundation_record_type] ='ar_invoice'     INNER JOIN [dbo].[doc_img_document] doc     ON         doc.[collection_id] =d.[id]     INNER JOIN [dbo].[customers] c     ON         a.[customer_no] =c.[customer_no]     AND        a.[company_no] = c.[company_no]     WHERE      a.[company_no] = @param0   " +
                     "\t\t\t\t\t AND (@pmRequired = 'N' OR j.[project_manager_no] IN                                   " +
                     "\t\t\t(                                     " +
                     "\t\t\tSELECT [project_manager_no]                                     " +
@@ -252,7 +252,7 @@ namespace OutlookAddIn
                     "\tWHERE [user_no] = @username AND company_no = @param0 AND ([system_administrator] = 'Y')" +
                     ");                     " +
                     "    " +
-                    "Declare @pmRequired varchar(10)                             SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username);                   " +
+                    "Declare @pmRequired varchar(10)                             SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);                   " +
                     "\t\t                 DECLARE @jobCenterView varchar(10)                 SET @jobCenterView  = (                 " +
                     "\tSELECT TOP 1 CAST([secured_item_id] AS varchar(10))                 " +
                     "\tFROM [dbo].[company_user_security]                  " +
@@ -267,7 +267,7 @@ namespace OutlookAddIn
                     "\t\t\tWHERE [user_no] = @username " +
                     "                                        " +
                     "\t\t\tAND [company_no] = @param0                                         " +
-                    "\t\t\t))                                         GROUP BY   a.[vendor_no],                                                       v.[name]                                    \t\t             UNION ALL                           \t\t\t SELECT      h.[vendor_no]                         AS 'Vendor ID',                                                         v.[name]                              AS 'Vendor Name',                                                       Max(Cast(doc.[date_created] AS DATE)) AS 'Last Updated'                                            FROM       [dbo].[po_sub_correspondences] a                  \t\t\t\t\t   INNER JOIN [dbo].[po_sub_h] h                   \t\t\t\t\t   ON\t\t\th.[PO_Sub_No] = a.[PO_Sub_no]                                            INNER JOIN [dbo].[doc_img_collection] d                                            ON         d.[foundation_row_unique_id] = a.[row_unique_id]                                            AND        d.[foundation_record_type] ='po_sub_correspondences'                                       INNER JOIN [dbo].[doc_img_document] doc                                            ON         doc.[collection_id] = d.[id]                                            INNER JOIN [dbo].[vendors] v                                            ON         h.[vendor_no] = v.[vendor_no]                                            AND        a.[company_no] = v.[company_no]                                            LEFT JOIN [dbo].[jobs] j ON j.[job_no] = h.[job_no]                                       AND        a.[company_no] = j.[company_no]                                            WHERE      a.[company_no] = @param0  " +
+                    "\t\t\t))                                         GROUP BY   a.[vendor_no],                                                       v.[name]                                    \t\t             UNION ALL                           \t\t\t SELECT      h.[vendor_no]                         AS 'Vendor ID',                                                         v.[name]                              AS 'Vendor Name',                                                       Max(Cast(doc.[date_created] AS DATE)) AS 'Last Updated'                                            FROM       [dbo].[po_sub_correspondences] a                  \t\t\t\t\t   INNER JOIN [dbo].[po_sub_h] h                   \t\t\t\t\t   ON\t\t\th.[PO_Sub_No] = a.[PO_Sub_no] AND h.[Company_No] = a.[company_no]                                            INNER JOIN [dbo].[doc_img_collection] d                                            ON         d.[foundation_row_unique_id] = a.[row_unique_id]                                            AND        d.[foundation_record_type] ='po_sub_correspondences'                                       INNER JOIN [dbo].[doc_img_document] doc                                            ON         doc.[collection_id] = d.[id]                                            INNER JOIN [dbo].[vendors] v                                            ON         h.[vendor_no] = v.[vendor_no]                                            AND        a.[company_no] = v.[company_no]                                            LEFT JOIN [dbo].[jobs] j ON j.[job_no] = h.[job_no]                                       AND        a.[company_no] = j.[company_no]                                            WHERE      a.[company_no] = @param0  " +
                     "         \t\t\t\t AND (@pmRequired = 'N' OR j.[project_manager_no] IN                                        " +
                     "\t\t\t(                                          " +
                     "\t\t\tSELECT [project_manager_no]                                          " +
