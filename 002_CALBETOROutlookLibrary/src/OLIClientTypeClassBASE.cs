@@ -1088,7 +1088,8 @@ namespace CALBETOR.Outlook.Library
 
                     try
                     {
-                        if (result_list.Count > 0)
+                        // As for the sender: a failed query gives a single error text, not a contact.
+                        if (result_list.Count > 1)
                         {
                             saveEmail.RecipientContactNo = result_list[0];
                             saveEmail.sRecipientContactPersonLineNo = result_list[1];

@@ -837,7 +837,7 @@ namespace CALBETOR.Outlook.Library
             try
             {
                 List<string> returnList = ExecuteSqlCommand_List(formData, "");
-                if (returnList.Count > 0)
+                if (returnList.Count > 1)
                 {
                     saveEmail.SenderContactNo = returnList[0];
                     saveEmail.sSenderContactPersonLineNo = returnList[1];
@@ -871,7 +871,7 @@ namespace CALBETOR.Outlook.Library
                     AddParamsToList(formData, saveEmail.smtpRecipEmails[i], "", "", "", "", "", "", "", "", "");
                     i++;
                     List<string> returnList = ExecuteSqlCommand_List(formData, "");
-                    if (returnList.Count > 0)
+                    if (returnList.Count > 1)
                     {
                         saveEmail.RecipientContactNo = returnList[0];
                         saveEmail.sRecipientContactPersonLineNo = returnList[1];
