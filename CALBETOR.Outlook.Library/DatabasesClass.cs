@@ -86,8 +86,8 @@ namespace CALBETOR.Outlook.Library {
                         // precedence over machine entries. serverList is added in step with
                         // databases, one entry per new name.
                         if (!databases.ContainsKey(thisKey.databaseName)) {
-                            databases.Add(thisKey.databaseName.ToString(), "");
-                            serverList.Add(thisKey.serverName.ToString());
+                            databases.Add(thisKey.databaseName, "");
+                            serverList.Add(thisKey.serverName);
                         }
                     } catch (Exception exc) {
                         oliBase.ErrorLog(exc, 93, "PopulateDatabaseDictFromReg");

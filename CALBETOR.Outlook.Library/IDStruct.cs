@@ -9,10 +9,10 @@ namespace CALBETOR.Outlook.Library {
         public string idname;
 
         [JsonConstructor]
-        public IDStruct (string i, string d) {
+        public IDStruct (string idnum, string idname) {
 
-            this.idnum = i;
-            this.idname = d;
+            this.idnum = idnum;
+            this.idname = idname;
 
         }//end constructor
     }//end IDStruct

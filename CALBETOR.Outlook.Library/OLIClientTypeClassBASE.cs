@@ -359,32 +359,32 @@ namespace CALBETOR.Outlook.Library
                     try
                     {
                         i++;
-                        string sql = "";
+                        string table_name = "";
                         string extra_sql = "";
                         // The table name is derived from the type's description. Example: "Field
                         // Log" becomes "field_log" and then "dc_field_logs"; a name already ending
                         // in "s" is not given a second one.
                         string doc_type_cleanup = Regex.Replace(dt.idname.Trim().ToLower(), " ", "_");
                         if (doc_type_cleanup.EndsWith("s"))
-                            sql = "dc_" + doc_type_cleanup;
+                            table_name = "dc_" + doc_type_cleanup;
                         else
-                            sql = "dc_" + doc_type_cleanup + "s";
+                            table_name = "dc_" + doc_type_cleanup + "s";
 
                         // Descriptions whose derived name does not match a real table are mapped
                         // here. The two PO/Sub cases share po_sub_h and are told apart only by the
                         // extra type filter.
-                        switch (sql)
+                        switch (table_name)
                         {
 
                             case "dc_j/c_cos":
-                                sql = "job_chg";
+                                table_name = "job_chg";
                                 break;
                             case "dc_purchase_orders":
-                                sql = "po_sub_h";
+                                table_name = "po_sub_h";
                                 extra_sql = "  AND ([type] = 'P' OR [type] = 'B')  ";
                                 break;
                             case "dc_subcontracts":
-                                sql = "po_sub_h";
+                                table_name = "po_sub_h";
                                 extra_sql = "  AND ([type] = 'C' OR [type] = 'S')  ";
                                 break;
                         }
@@ -392,12 +392,12 @@ namespace CALBETOR.Outlook.Library
                         //This is so that the doctype list is populated by the tables that actually exists
                         formData.SqlCommandString = "SELECT 1 FROM information_schema.columns WHERE table_name = @param1;";
 
-                        if (ExistsInDatabase(formData, sql))
+                        if (ExistsInDatabase(formData, table_name))
                         {
                             // The table name comes from doc_types data and is inserted into the
                             // SQL text inside brackets; only the company and job are bound as
                             // parameters.
-                            formData.SqlCommandString = string.Format("SELECT 1 FROM [{0}] WHERE [company_no] = @param1 AND ltrim(rtrim([job_no])) = @param2 {1};", sql, extra_sql);
+                            formData.SqlCommandString = string.Format("SELECT 1 FROM [{0}] WHERE [company_no] = @param1 AND ltrim(rtrim([job_no])) = @param2 {1};", table_name, extra_sql);
                             if (string.IsNullOrEmpty(formData.CompanyDropdownValue))
                                 ErrorLog("Company is null");
                             if (string.IsNullOrEmpty(formData.JobDropdownValue))
@@ -656,7 +656,7 @@ namespace CALBETOR.Outlook.Library
 
         public virtual string TestConnection(FormDataClass formData)
         {
-            bool con = false;
+            bool connected = false;
 
             // Servers are tried in list order, and the first one that opens a connection wins. An
             // empty list ends in the failure message below.
@@ -686,13 +686,13 @@ namespace CALBETOR.Outlook.Library
                     // ConnectionString is overwritten on every try, so after a total failure it
                     // holds the last server that was tried.
                     formData.ConnectionString = csb.ConnectionString;
-                    SqlConnection conx = new SqlConnection(formData.ConnectionString);
-                    conx.Open();
-                    conx.Close();
+                    SqlConnection connection = new SqlConnection(formData.ConnectionString);
+                    connection.Open();
+                    connection.Close();
 
-                    con = true;
+                    connected = true;
 
-                    if (con)
+                    if (connected)
                     {
                         formData.ServerText = server; //server that worked gets stored in ServerText
 
@@ -710,7 +710,7 @@ namespace CALBETOR.Outlook.Library
                 }
             }
 
-            if (!con)
+            if (!connected)
             {
                 // The caller gets null here and must treat it as a failed login.
                 EM(string.Format("Failed to connect to {0} database. Please check login credentials.\r\n\r\nDepending on your database settings, your account will lock after 5 attempts. If this occurs, please wait 5 minutes and try again.", formData.DbName));
@@ -728,10 +728,10 @@ namespace CALBETOR.Outlook.Library
             AddParamsToList(formData, param1, param2, param3);
 
             List<IDStruct> list = new List<IDStruct>();
-            IDStruct fdict;
+            IDStruct row;
             // A single struct value is reused for every row; this relies on IDStruct being copied
             // when it is added to the list.
-            fdict = new IDStruct();
+            row = new IDStruct();
 
             try
             {
@@ -743,9 +743,9 @@ namespace CALBETOR.Outlook.Library
                     // ignores a trailing odd entry. Example: 5 entries give 2 items.
                     for (int i = 0; i < result_list.Count() - 1; i += 2)
                     {
-                        fdict.idnum = result_list[i];
-                        fdict.idname = result_list[i + 1];
-                        list.Add(fdict);
+                        row.idnum = result_list[i];
+                        row.idname = result_list[i + 1];
+                        list.Add(row);
                     }
                 }
 
@@ -760,19 +760,19 @@ namespace CALBETOR.Outlook.Library
 
         public virtual bool ExistsInDatabase(FormDataClass formData, string param1 = "", string param2 = "", string param3 = "", string param4 = "", string param5 = "")
         {
-            var _boo = false;
+            var exists = false;
 
             try
             {
                 // Mode 3 keeps the integer read from the first column of the last row, and a
                 // non-numeric value leaves 0. So "exists" means that value is exactly 1, and 0 or
                 // more than 1 rows can both give false if the last row is not 1.
-                int num = ExecuteSqlCommand_int(3, formData.SqlCommandString, formData, param1, param2, param3, param4, param5);
+                int value = ExecuteSqlCommand_int(3, formData.SqlCommandString, formData, param1, param2, param3, param4, param5);
 
-                if (num == 1) //true
-                    _boo = true;
+                if (value == 1) //true
+                    exists = true;
 
-                return _boo;
+                return exists;
             }
             catch (Exception ex)
             {
@@ -792,22 +792,22 @@ namespace CALBETOR.Outlook.Library
             // dropdown is never left blank.
             if (ListForDropdown == null || ListForDropdown.Count == 0)
             {
-                IDStruct fdict;
-                fdict = new IDStruct();
+                IDStruct placeholder;
+                placeholder = new IDStruct();
                 ListForDropdown = new List<IDStruct>();
                 Dropdown.Items.Clear();
 
-                fdict.idnum = "";
-                fdict.idname = "No items match this criteria.";
+                placeholder.idnum = "";
+                placeholder.idname = "No items match this criteria.";
 
-                ListForDropdown.Add(fdict);
+                ListForDropdown.Add(placeholder);
             }
 
             try
             {
                 Dropdown.DataSource = null;
                 Dropdown.Items.Clear();
-                List<IDStruct> orig = new List<IDStruct>();
+                List<IDStruct> ordered = new List<IDStruct>();
 
 
                 // A single item is shown as given; only longer lists are sorted by number or by
@@ -815,27 +815,27 @@ namespace CALBETOR.Outlook.Library
                 if (ListForDropdown.Count == 1)
                 {
 
-                    orig = ListForDropdown;
+                    ordered = ListForDropdown;
                 }
                 else
                 {
 
                     if (formData.ByNumber)
-                        orig = formData.ListByNumber(ListForDropdown);
+                        ordered = formData.ListByNumber(ListForDropdown);
                     else
-                        orig = formData.ListByName(ListForDropdown);
+                        ordered = formData.ListByName(ListForDropdown);
 
-                    ListForDropdown = orig;
+                    ListForDropdown = ordered;
                 }
 
 
-                foreach (IDStruct d_list in orig)
+                foreach (IDStruct item in ordered)
                 {
-                    Dropdown.Items.Add(d_list.idnum + " " + d_list.idname);
+                    Dropdown.Items.Add(item.idnum + " " + item.idname);
                     // The display text is also the dictionary key, so two rows with the same id
                     // and name throw on Add. The catch then leaves the dropdown only partly
                     // filled.
-                    dict.Add(d_list.idnum + " " + d_list.idname, d_list);
+                    dict.Add(item.idnum + " " + item.idname, item);
                 }
 
                 // Index 0 always exists here because of the placeholder above, unless filling the
@@ -1123,8 +1123,8 @@ namespace CALBETOR.Outlook.Library
         /// </summary>
         public string GetSMTPAddressForSender(SaveEmailClass saveEmail)
         {
-            string ex = "";
-            string s = "";
+            string errors = "";
+            string smtpAddress = "";
 
             try
             {
@@ -1132,16 +1132,16 @@ namespace CALBETOR.Outlook.Library
                 Microsoft.Office.Interop.Outlook.PropertyAccessor propertyAccessor = saveEmail.email.Sender.PropertyAccessor;
                 // This MAPI property tag is the SMTP address. Any failure here drops into the
                 // fallbacks in the catch block.
-                s = propertyAccessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x39FE001E").ToString();
+                smtpAddress = propertyAccessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x39FE001E").ToString();
 
             }
             catch (Exception x)
             {
                 // Every fallback below runs only after the property read above has thrown.
-                ex += x;
+                errors += x;
 
                 //if not found above and user is exchange, try to resolve email via exchange
-                if (s == "" && saveEmail.email.SenderEmailType == "EX")
+                if (smtpAddress == "" && saveEmail.email.SenderEmailType == "EX")
                 {
                     try
                     {
@@ -1167,21 +1167,21 @@ namespace CALBETOR.Outlook.Library
                     }
                     catch (Exception y)
                     {
-                        ex += "\r\n\r\n" + y;
+                        errors += "\r\n\r\n" + y;
 
                         //try to get SMTP from Recipient:Primary SMTP Address for Exchange Users
                         try
                         {
                             // Creates a reply just to read the sender's Exchange user through its
                             // first recipient, then deletes the reply.
-                            Microsoft.Office.Interop.Outlook.MailItem forward = saveEmail.email.Reply();
-                            string exchEmail = forward.Recipients[1].AddressEntry.GetExchangeUser().PrimarySmtpAddress;
-                            forward.Delete();
+                            Microsoft.Office.Interop.Outlook.MailItem reply = saveEmail.email.Reply();
+                            string exchEmail = reply.Recipients[1].AddressEntry.GetExchangeUser().PrimarySmtpAddress;
+                            reply.Delete();
                             return exchEmail;
                         }
                         catch (Exception z)
                         {
-                            ex += "\r\n\r\n" + z;
+                            errors += "\r\n\r\n" + z;
 
                             //try creating recipient in email to resolve to smtp address
                             try
@@ -1195,7 +1195,7 @@ namespace CALBETOR.Outlook.Library
                             }
                             catch (Exception w)
                             {
-                                ex += "\r\n\r\n" + w;
+                                errors += "\r\n\r\n" + w;
                             }
                         }
                     }
@@ -1207,11 +1207,11 @@ namespace CALBETOR.Outlook.Library
                     {
                         // For an unsent, unsubmitted message the account display name is used in
                         // place of an SMTP address.
-                        s = saveEmail.email.SendUsingAccount.DisplayName;
+                        smtpAddress = saveEmail.email.SendUsingAccount.DisplayName;
                     }
                     catch (Exception y)
                     {
-                        ex += "\r\n\r\n" + y;
+                        errors += "\r\n\r\n" + y;
                     }
                 }
                 else
@@ -1219,22 +1219,22 @@ namespace CALBETOR.Outlook.Library
 
                     try
                     {
-                        if (string.IsNullOrEmpty(s))
+                        if (string.IsNullOrEmpty(smtpAddress))
                             return saveEmail.email.SenderEmailAddress;
                     }
                     catch (Exception y)
                     {
-                        ex += "\r\n\r\n" + y;
+                        errors += "\r\n\r\n" + y;
                     }
                 }
             }
-            if (string.IsNullOrEmpty(s))
+            if (string.IsNullOrEmpty(smtpAddress))
             {
                 // Written under event id 910 only when every attempt failed; the empty string is
                 // still returned.
-                _eventLog.WriteEntry("Sender SMTP address = null; \r\n" + ex, EventLogEntryType.Error, 910);
+                _eventLog.WriteEntry("Sender SMTP address = null; \r\n" + errors, EventLogEntryType.Error, 910);
             }
-            return s;
+            return smtpAddress;
         }
 
 
@@ -1243,7 +1243,7 @@ namespace CALBETOR.Outlook.Library
         /// </summary>
         public List<string> GetSMTPAddressForRecipients(SaveEmailClass saveEmail)
         {
-            string ex = "";
+            string errors = "";
             List<string> _recips = new List<string>();
 
             if (saveEmail.email.Recipients != null)
@@ -1260,18 +1260,17 @@ namespace CALBETOR.Outlook.Library
                         try
                         {
                             Microsoft.Office.Interop.Outlook.PropertyAccessor propertyAccessor = recip.PropertyAccessor;
-                            string s1 = propertyAccessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x39FE001E").ToString();
-                            _recips.Add(s1);
+                            _recips.Add(propertyAccessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x39FE001E").ToString());
                         }
                         catch (Exception x)
                         {
-                            ex = x.ToString();
+                            errors = x.ToString();
                             _recips.Add(null);
                             _eventLog.WriteEntry("GetSMTP recip error: " + x.ToString(), EventLogEntryType.Information, 900);
                         }
                     }
                 }
-                catch (Exception x) { ex = ex + "\r\n\r\n" + x; };
+                catch (Exception x) { errors = errors + "\r\n\r\n" + x; };
             }
             else
             {
@@ -1280,7 +1279,7 @@ namespace CALBETOR.Outlook.Library
 
             if (_recips == null)
             {
-                _eventLog.WriteEntry("Recipients SMTP addresses = null; \r\n" + ex, EventLogEntryType.Error, 910);
+                _eventLog.WriteEntry("Recipients SMTP addresses = null; \r\n" + errors, EventLogEntryType.Error, 910);
             }
 
             return _recips;
@@ -1610,9 +1609,9 @@ namespace CALBETOR.Outlook.Library
             }
             try
             {
-                foreach (var atCls in saveEmail.AttClsList)
+                foreach (var attClsJson in saveEmail.AttClsList)
                 {
-                    AttachmentClass _attCls = DeserializeJSONtoAC(atCls);
+                    AttachmentClass _attCls = DeserializeJSONtoAC(attClsJson);
 
                     // Images go to document pages and PDF/.msg files to bound documents. Any other
                     // extension is staged and deleted but never stored.
@@ -1655,12 +1654,11 @@ namespace CALBETOR.Outlook.Library
         /// </summary>
         private string CalculateChecksum(byte[] dataToCalculate)
         {
-            int num1 = 0;
-            foreach (byte num2 in dataToCalculate)
-                num1 += (int)num2;
-            int num3 = num1 & 268435455;
+            int sum = 0;
+            foreach (byte value in dataToCalculate)
+                sum += value;
 
-            return num3.ToString();
+            return (sum & 268435455).ToString();
         }
 
         public void SaveEmailMetadata(SaveEmailClass saveEmail, FormDataClass formData)
@@ -1960,9 +1958,9 @@ namespace CALBETOR.Outlook.Library
 
             // Paths come from the serialized attachment entries, so the first path is the .msg
             // copy of the message.
-            foreach (string atCls in se.AttClsList)
+            foreach (string attClsJson in se.AttClsList)
             {
-                AttachmentClass _attCls = DeserializeJSONtoAC(atCls);
+                AttachmentClass _attCls = DeserializeJSONtoAC(attClsJson);
                 list_of_paths.Add(_attCls.save_attachment_path);
             }
 
@@ -2278,7 +2276,7 @@ namespace CALBETOR.Outlook.Library
         protected string Encrypt(string sDecrypt)
         {
             int n, sLen, sSkip, i;
-            bool nEven;
+            bool oddLength;
             string sMask = "o8-<";
             string sReverse = "";
             string sTemp = "";
@@ -2296,11 +2294,10 @@ namespace CALBETOR.Outlook.Library
                     return sReturnValue;
                 }
 
-                sLen = Convert.ToInt32(Math.Truncate(Convert.ToDouble(n / 2)));
+                sLen = n / 2;
 
-                // Despite its name, nEven is true when the length is odd. The middle character is
-                // then put back in position sLen.
-                nEven = ((n % 2) != 0);
+                // When the length is odd, the middle character is put back in position sLen.
+                oddLength = ((n % 2) != 0);
                 sSkip = 0;
                 for (i = 0; i < sLen; i++)
                 {
@@ -2308,7 +2305,7 @@ namespace CALBETOR.Outlook.Library
                     sSkip++;
                 }
 
-                if (nEven)
+                if (oddLength)
                 {
                     sReverse = sReverse.Substring(0, sLen) + sDecrypt[sLen].ToString() + sReverse.Substring(sLen);
                 }
@@ -2335,11 +2332,9 @@ namespace CALBETOR.Outlook.Library
 
             try
             {
-                string c = conxStr;
                 // Keeps everything up to and including the last "Pwd=" and replaces the rest with
                 // "***". Without "Pwd=" the result is just "***".
                 str = conxStr.Substring(0, conxStr.LastIndexOf("Pwd=") + 4) + "***";
-                conxStr = c;
             }
             catch (Exception)
             {
@@ -2380,8 +2375,7 @@ namespace CALBETOR.Outlook.Library
                 // Returns any value that parses as a date in short date form; everything else is
                 // returned unchanged.
                 var dt = Convert.ToDateTime(item);
-                var shortdate = dt.Date;
-                return shortdate.ToShortDateString();
+                return dt.Date.ToShortDateString();
 
             }
             catch (Exception)
@@ -2487,20 +2481,20 @@ namespace CALBETOR.Outlook.Library
                 foreach (JToken t in jobj.Properties())
                 {
                     JProperty p = (JProperty)t;
-                    JTokenType c1 = p.Value.Type;
+                    JTokenType tokenType = p.Value.Type;
 
-                    if (c1.ToString().Contains("Array"))//format that  is: attclslist> [{..},{..},..]
+                    if (tokenType.ToString().Contains("Array"))//format that  is: attclslist> [{..},{..},..]
                     {
                         foreach (JToken a in p.ToArray())
                         {
                             foreach (JToken o in ((JObject)a).Properties())
                             {
                                 JProperty p2 = (JProperty)o;
-                                c1 = p2.Value.Type;
+                                tokenType = p2.Value.Type;
                                 // Inside arrays the type name is compared in lower case
                                 // ("string"), but JTokenType names are capitalised, so nested
                                 // values are not encoded here.
-                                if (c1.ToString().Contains("string"))
+                                if (tokenType.ToString().Contains("string"))
                                 {
                                     byte[] arrByte = System.Text.Encoding.UTF8.GetBytes(p2.Value.ToString());
                                     p2.Value = Convert.ToBase64String(arrByte);
@@ -2510,8 +2504,8 @@ namespace CALBETOR.Outlook.Library
                     }
                     else
                     {
-                        c1 = p.Value.Type;
-                        if (c1.ToString().Contains("String"))
+                        tokenType = p.Value.Type;
+                        if (tokenType.ToString().Contains("String"))
                         {
                             byte[] arrByte = System.Text.Encoding.UTF8.GetBytes(p.Value.ToString());
                             p.Value = Convert.ToBase64String(arrByte);
@@ -2534,9 +2528,9 @@ namespace CALBETOR.Outlook.Library
                         foreach (JToken t in jscurs.Properties())
                         {
                             JProperty p = (JProperty)t;
-                            JTokenType c1 = p.Value.Type;
+                            JTokenType tokenType = p.Value.Type;
 
-                            if (c1.ToString().Contains("Array"))//format that  is: attclslist> [{..},{..},..]
+                            if (tokenType.ToString().Contains("Array"))//format that  is: attclslist> [{..},{..},..]
                             {
                                 foreach (JToken a in p.ToArray())
                                 {
@@ -2553,8 +2547,8 @@ namespace CALBETOR.Outlook.Library
                             }
                             else
                             {
-                                c1 = p.Value.Type;
-                                if (c1.ToString().Contains("String"))
+                                tokenType = p.Value.Type;
+                                if (tokenType.ToString().Contains("String"))
                                 {
                                     byte[] arrByte = System.Text.Encoding.UTF8.GetBytes(p.Value.ToString());
                                     p.Value = Convert.ToBase64String(arrByte);
@@ -2587,7 +2581,7 @@ namespace CALBETOR.Outlook.Library
 
             //for attclslist
             JProperty p;
-            JTokenType c1;
+            JTokenType tokenType;
             try
             {
                 // This JArray wraps the string, so the cast below fails and the real decoding
@@ -2600,8 +2594,8 @@ namespace CALBETOR.Outlook.Library
                     foreach (JToken t in scursor.Properties())
                     {
                         p = (JProperty)t;
-                        c1 = p.Value.Type;
-                        if (c1.ToString().Contains("Array"))
+                        tokenType = p.Value.Type;
+                        if (tokenType.ToString().Contains("Array"))
                         {
                             foreach (JToken a in p.ToArray())
                             {
@@ -2648,8 +2642,8 @@ namespace CALBETOR.Outlook.Library
                     foreach (JToken t in jobj.Properties())
                     {
                         p = (JProperty)t;
-                        c1 = p.Value.Type;
-                        if (c1.ToString().Contains("Array"))
+                        tokenType = p.Value.Type;
+                        if (tokenType.ToString().Contains("Array"))
                         {
                             foreach (JToken a in p.ToArray())
                             {
@@ -2710,10 +2704,10 @@ namespace CALBETOR.Outlook.Library
             try
             {
                 JObject obj = JsonConvert.DeserializeObject<JObject>(jsoninput, settings2);
-                JTokenType c1;
-                c1 = obj.Type;
+                JTokenType tokenType;
+                tokenType = obj.Type;
                 // A JObject's Type is never "JArray", so only the else branch runs.
-                if (c1.ToString() == "JArray")
+                if (tokenType.ToString() == "JArray")
                 {
                     try
                     {
@@ -2818,16 +2812,14 @@ namespace CALBETOR.Outlook.Library
 
         public void SEL(FormDataClass formData, string msg = "")
         {
-            // This is not a copy; the masking is done on the caller's object and is undone
-            // afterwards.
-            var fdClone = formData;
+            // The masking is done on the caller's object and is undone afterwards.
             string originalConnectionString = formData.ConnectionString;
             string originalPassword = formData.PasswordText;
-            fdClone.ConnectionString = formData.ConnectionString.Substring(0, formData.ConnectionString.LastIndexOf("Pwd=") + 4) + "***";
-            fdClone.PasswordText = "111224";
-            string jsonStr = ConvertObjToJSON(fdClone);
-            fdClone.ConnectionString = originalConnectionString;
-            fdClone.PasswordText = originalPassword;
+            formData.ConnectionString = formData.ConnectionString.Substring(0, formData.ConnectionString.LastIndexOf("Pwd=") + 4) + "***";
+            formData.PasswordText = "111224";
+            string jsonStr = ConvertObjToJSON(formData);
+            formData.ConnectionString = originalConnectionString;
+            formData.PasswordText = originalPassword;
             ErrorLog("\r\n" + msg + "\r\nformData:\r\n" + jsonStr);
         }
 

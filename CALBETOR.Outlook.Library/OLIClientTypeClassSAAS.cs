@@ -59,8 +59,8 @@ namespace CALBETOR.Outlook.Library
                 StringEscapeHandling = StringEscapeHandling.Default,
                 ReferenceLoopHandling = ReferenceLoopHandling.Ignore
             };
-            FormDataClass o = null;
-            if (jsonInput == null) { return o; }
+            FormDataClass formData = null;
+            if (jsonInput == null) { return formData; }
 
             jsonInput = UrlDecode(jsonInput); //FIRST decode. THEN need to handle # and + symbols as a userid or doctype could contain them, and they fail the UrlDecode method.
             jsonInput = jsonInput.Replace("%23", "#");
@@ -68,19 +68,19 @@ namespace CALBETOR.Outlook.Library
 
             try
             {
-                o = JsonConvert.DeserializeObject<FormDataClass>(jsonInput, settings);
-                return o;
+                formData = JsonConvert.DeserializeObject<FormDataClass>(jsonInput, settings);
+                return formData;
             }
-            catch (ArgumentNullException) { return o; }
+            catch (ArgumentNullException) { return formData; }
             catch (Exception)
             {
                 try
                 {
                     jsonInput = CleanJson(jsonInput);
-                    o = JsonConvert.DeserializeObject<FormDataClass>(jsonInput, settings);
-                    return o;
+                    formData = JsonConvert.DeserializeObject<FormDataClass>(jsonInput, settings);
+                    return formData;
                 }
-                catch (Exception) { return o; }
+                catch (Exception) { return formData; }
             }
         }
         public SaveEmailClass DeserializeJSONtoSaveEmail(string jsonInput)
@@ -196,8 +196,8 @@ namespace CALBETOR.Outlook.Library
         {
             try
             {
-                var System = new JavaScriptSerializer();
-                var jString = System.Deserialize<string>(jsonInput);
+                var serializer = new JavaScriptSerializer();
+                var jString = serializer.Deserialize<string>(jsonInput);
 
                 IDStruct idstruct = new IDStruct();
                 List<IDStruct> output = new List<IDStruct>();
@@ -215,8 +215,8 @@ namespace CALBETOR.Outlook.Library
                 jsonInput = CleanJson(jsonInput);
                 try
                 {
-                    var System = new JavaScriptSerializer();
-                    var jString = System.Deserialize<string>(jsonInput);
+                    var serializer = new JavaScriptSerializer();
+                    var jString = serializer.Deserialize<string>(jsonInput);
 
                     IDStruct idstruct = new IDStruct();
                     List<IDStruct> output = new List<IDStruct>();
@@ -314,21 +314,20 @@ namespace CALBETOR.Outlook.Library
             // for strings longer than UriEscapeLongDataLength, break down the string, then escape. Solves the 65,000 character limit. 
             if (json.Length < 30000){Uri.EscapeDataString(json); return json;}
             StringBuilder urlEncodedJson = new StringBuilder(json.Length);
-            int i = 30000; //chunk size limit
-            int iterations = json.Length / i;
+            int chunkSize = 30000; //chunk size limit
+            int iterations = json.Length / chunkSize;
             for (int index = 0; index <= iterations; index++)
             {
                 if (index < iterations)
                 {
-                    urlEncodedJson.Append(Uri.EscapeDataString(json.Substring(i * index, i)));
+                    urlEncodedJson.Append(Uri.EscapeDataString(json.Substring(chunkSize * index, chunkSize)));
                 }
                 else
                 {
-                    urlEncodedJson.Append(Uri.EscapeDataString(json.Substring(i * index)));
+                    urlEncodedJson.Append(Uri.EscapeDataString(json.Substring(chunkSize * index)));
                 }
             }
-            json = urlEncodedJson.ToString();
-            return json;
+            return urlEncodedJson.ToString();
         }
 
         public override string TestConnection(FormDataClass formData)
@@ -401,9 +400,9 @@ namespace CALBETOR.Outlook.Library
                         instanceHostDbPairs = ExecuteSqlCommand_List(formData, "");
                     }
                 }
-                catch (Exception exec)
+                catch (Exception ex)
                 {
-                    _eventLog.WriteEntry("GetSaasDbList" + exec.ToString(), System.Diagnostics.EventLogEntryType.Information, 995);
+                    _eventLog.WriteEntry("GetSaasDbList" + ex.ToString(), System.Diagnostics.EventLogEntryType.Information, 995);
                 }
 
                 try
@@ -529,8 +528,8 @@ namespace CALBETOR.Outlook.Library
                     EM("Failed to connect to database. Please check login credentials.\r\n\r\nDepending on your database settings, your account will lock after 5 attempts. If this occurs, please wait 5 minutes and try again.");
                     formData.Db_Dropdown.DataSource = null;
                     formData.Db_Dropdown.Items.Clear();
-                    IDStruct dummyList = new IDStruct("", "No items returned.");
-                    formData.Db_List.Add(dummyList);
+                    IDStruct placeholderItem = new IDStruct("", "No items returned.");
+                    formData.Db_List.Add(placeholderItem);
                     formData.Db_Dictionary = PopulateDropdown(Db_Dropdown, formData, formData.Db_List);
                 }
                 else
@@ -545,8 +544,8 @@ namespace CALBETOR.Outlook.Library
                 if (formData.Db_List.Count == 0) {EM("Failed to connect to database. Please check login credentials.\r\n\r\nDepending on your database settings, your account will lock after 5 attempts. If this occurs, please wait 5 minutes and try again.");}
                 formData.Db_Dropdown.DataSource = null;
                 formData.Db_Dropdown.Items.Clear();
-                IDStruct dummyList = new IDStruct("", "No items returned.");
-                formData.Db_List.Add(dummyList);
+                IDStruct placeholderItem = new IDStruct("", "No items returned.");
+                formData.Db_List.Add(placeholderItem);
                 formData.Db_Dictionary = PopulateDropdown(Db_Dropdown, formData, formData.Db_List);
             }
 
@@ -567,23 +566,23 @@ namespace CALBETOR.Outlook.Library
         {
             //used for the ctc single instance. Selects all instances rather than a single user's instance.
             List<IDStruct> output = new List<IDStruct>();
-            IDStruct iDStruct = new IDStruct();
+            IDStruct idstruct = new IDStruct();
             try
             {
                 List<string> list = ExecuteSqlCommand_List(formData, formData.UsernameText);
                 for (int i = 0; i < list.Count() - 1; i += 2)
                 {
-                    iDStruct.idnum = list[i]; //user num
-                    iDStruct.idname = list[i + 1];
-                    output.Add(iDStruct);
+                    idstruct.idnum = list[i]; //user num
+                    idstruct.idname = list[i + 1];
+                    output.Add(idstruct);
                 }
                 return output;
             }
             catch (Exception e)
             {
-                iDStruct.idname = e.ToString();
-                iDStruct.idnum = "An error has occured.";
-                output.Add(iDStruct);
+                idstruct.idname = e.ToString();
+                idstruct.idnum = "An error has occured.";
+                output.Add(idstruct);
                 _eventLog.WriteEntry("MethodName: GetListFromSaaSDatabase\r\n" + e.ToString(), System.Diagnostics.EventLogEntryType.Error, 9901);
                 return output;
             }
@@ -817,8 +816,8 @@ namespace CALBETOR.Outlook.Library
                     else if (email.Recipients != null) { saveEmail.emailSubAndBody += "\r\n\r\nTo: "; foreach (Microsoft.Office.Interop.Outlook.Recipient recipient in email.Recipients) { saveEmail.emailSubAndBody += recipient.Name + "\t<" + recipient.Address + ">"; } }
                     if (!string.IsNullOrEmpty(email.CC)) { saveEmail.emailSubAndBody += "\r\nCC: " + email.CC; }
                     saveEmail.emailSubAndBody += "\r\nSubject: " + saveEmail.emailSubject + "\r\n\r\nMessage:\r\n";
-                    var mpBodyFinal = Regex.Replace(saveEmail.emailBody, "<(http|mailto|www)s?:/?/?.*?>", "", RegexOptions.Multiline);
-                    saveEmail.emailSubAndBody += mpBodyFinal;
+                    var emailBody = Regex.Replace(saveEmail.emailBody, "<(http|mailto|www)s?:/?/?.*?>", "", RegexOptions.Multiline);
+                    saveEmail.emailSubAndBody += emailBody;
                 }
             }
             catch (Exception ex) { _eventLog.WriteEntry(ex.ToString(), System.Diagnostics.EventLogEntryType.Error, 1980); }
