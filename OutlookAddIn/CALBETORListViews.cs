@@ -30,9 +30,7 @@ namespace OutlookAddIn
         /// </summary>
         public virtual DataTable AddParamsAndGetDocs(List<string> ParamList, string username = "")
         {
-            var dt = new DataTable();
-            dt = gdc.GetDocsFromDatabase(CnxStr, SqlStr, ParamList, username);
-            return dt;
+            return gdc.GetDocsFromDatabase(CnxStr, SqlStr, ParamList, username);
         }
 
         /// <summary>
@@ -40,9 +38,7 @@ namespace OutlookAddIn
         /// </summary>
         public virtual DataTable AddParamsAndGetDocsFromSaas(List<string> ParamList, string username = "")
         {
-            var dt = new DataTable();
-            dt = gdc.GetDocsFromSAASDatabase(CnxStr, SqlStr, ParamList, username);
-            return dt;
+            return gdc.GetDocsFromSAASDatabase(CnxStr, SqlStr, ParamList, username);
         }
 
         /// <summary>
@@ -105,12 +101,12 @@ namespace OutlookAddIn
         {
             base.SetFolderNames();
             //Override with new folder name
-            foreach (string[] s in FolderNames)
+            foreach (string[] folder in FolderNames)
             {
                 // Only the first "job" entry is renamed, which is why the loop breaks here.
-                if (s[0] == "job")
+                if (folder[0] == "job")
                 {
-                    s[1] = "Jobs";
+                    folder[1] = "Jobs";
                     break;
                 }
             }

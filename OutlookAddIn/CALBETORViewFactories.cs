@@ -7,7 +7,7 @@ namespace OutlookAddIn
     {
         public void TestMethod()
         {
-            SharedForm that = new SharedForm();
+            SharedForm form = new SharedForm();
         }
     }
 

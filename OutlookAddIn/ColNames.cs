@@ -65,7 +65,7 @@ namespace OutlookAddIn
         public static string[] colsJobsDispatches_4_2 => new[] { "Dispatch ID", "Site Name", "Last Updated", "Size  " };
         public static string[] colsJobsPOSubs_4_2 => new[] { "PO or Sub ID", "Vendor ID", "Vendor Name", "Last Updated", "Size  " };
         /// <summary>
-        /// Same headers as colsJobsPMJCChangeOrders_4_3 plus "Size  ".
+        /// Same headers as colsJobsPMJCChangeOrders_4_3.
         /// </summary>
         public static string[] colsJobsJCChangeOrders_4_2 => new[] { "Change Order ID", "Last Updated", "Size  " };
         public static string[] colsJobsJobRecords_4_2 => new[] { "File Name", "Last Updated", "Size  " };
@@ -86,7 +86,7 @@ namespace OutlookAddIn
         /// </summary>
         public static string[] colsJobsPMPOSubs_4_3 => new[] { "PO or Sub ID", "Vendor ID", "Vendor Name", "Last Updated", "Size  " };
         /// <summary>
-        /// Only two headers, while the query with the same suffix returns eight columns. Filename,
+        /// Three headers, while the query with the same suffix returns eight columns. Filename,
         /// caption, DateAdded, size and id get no header from this array.
         /// </summary>
         public static string[] colsJobsPMJCChangeOrders_4_3 => new[] { "Change Order ID", "Last Updated", "Size  " };

@@ -94,7 +94,7 @@ namespace OutlookAddIn
             formData.SaasMethodCall = "GetDocsFromDB";
 
             //Call the web service the send the request to the server. The server will call the actual procedure and return a results datatable
-            string json = ((OLIClientTypeClassBASE)newFormSaas).ConvertObjToJSON(formData);
+            string json = newFormSaas.ConvertObjToJSON(formData);
             string response = newFormSaas.SendHttpPOSTRequestToAPI(json);
             return newFormSaas.DeserializeJSONtoDataTable(response);
         }
@@ -158,15 +158,13 @@ namespace OutlookAddIn
                 ms.Position = 0;
                 // The third argument set to true makes GDI+ validate the image data while loading,
                 // so corrupt bytes fail here and fall through to the converter.
-                image = Image.FromStream(ms, false, true);
-                return image;
+                return Image.FromStream(ms, false, true);
             }
             catch (Exception)
             {
                 try
                 {
-                    image = (Image)new ImageConverter().ConvertFrom(bytes);
-                    return image;
+                    return (Image)new ImageConverter().ConvertFrom(bytes);
                 }
                 catch (Exception)
                 {

@@ -41,16 +41,16 @@ namespace OutlookAddIn
             files = files.Substring(0, files.Length - 2) + ");";
 
 
-            var w = new DataTable();
+            var docs = new DataTable();
             if (formData.isSaas)
             {
-                w = gdc.GetDocsFromSAASDatabase(formData.ConnectionString, gdc._sqlStringGetData + files, ParamList, "");
+                docs = gdc.GetDocsFromSAASDatabase(formData.ConnectionString, gdc._sqlStringGetData + files, ParamList, "");
             }
             else
             {
-                w = gdc.GetDocsFromDatabase(formData.ConnectionString, gdc._sqlStringGetData + files, ParamList, "");
+                docs = gdc.GetDocsFromDatabase(formData.ConnectionString, gdc._sqlStringGetData + files, ParamList, "");
             }
-            foreach (DataRow r in w.Rows)
+            foreach (DataRow r in docs.Rows)
             {
                 try
                 {
@@ -126,12 +126,12 @@ namespace OutlookAddIn
             {
                 try
                 {
-                    Image i;
+                    Image loadedImage;
                     using (var fs = File.OpenRead(path))
                     {
-                        i = Image.FromStream(fs);
+                        loadedImage = Image.FromStream(fs);
                     }
-                    i.Dispose();
+                    loadedImage.Dispose();
                     try
                     {
                         File.Delete(path);

@@ -56,15 +56,15 @@ namespace OutlookAddIn
             int colCount = SubFolderTreeViewCols.Columns.Count;
             SubFolderTreeViewCols.Items.Clear();
 
-            // s is built into a run of underscores and added to child text when measuring column
-            // width, so room is left for the icons.
-            string s = "";
-            // Each pass sets s to s + s + "_", so the length goes 0, 1, 3, 7, 15. It stops once
-            // the text is at least four icon widths wide.
-            while (TextRenderer.MeasureText(s, font).Width < (GetFormIcons.ImageSize.Width * 4))
+            // padding is built into a run of underscores and added to child text when measuring
+            // column width, so room is left for the icons.
+            string padding = "";
+            // Each pass sets padding to padding + padding + "_", so the length goes 0, 1, 3, 7, 15.
+            // It stops once the text is at least four icon widths wide.
+            while (TextRenderer.MeasureText(padding, font).Width < (GetFormIcons.ImageSize.Width * 4))
             {
                 //expand the '_' tree view node seperator to fit icon width
-                s += s + "_";
+                padding += padding + "_";
             };
             //rebuild the tree and the cols ListView
             for (int i = 0; i < treeViewRootList.Count; i++)
@@ -74,7 +74,7 @@ namespace OutlookAddIn
                 // Column 0 is widened to fit the root name.
                 SetMaxColWidth(0, FormatItem(treeViewRootList[i]));
                 // Stays -1 when no row matches this root.
-                int? colIndex = new int?(-1);
+                int? colIndex = -1;
                 foreach (string[] row in dataRowsAsListStrArr)
                 {
                     // Only the first row for this root fills the root's list item. The break below
@@ -97,9 +97,9 @@ namespace OutlookAddIn
                     }
                 }
                 //setting the parents collection values
-                int?[] parent = { rootNode.Index, null, (int?)colIndex ?? -1 };
+                int?[] parent = { rootNode.Index, null, colIndex ?? -1 };
                 ResolveTreeToColList.Add(parent);
-                ((OLIClientTypeClassBASE)newFormPrem).ErrorLog(treeViewRootList[i] + "  TreeviewIndex: " + parent[0].ToString() + "  " + parent[2].ToString(), 3522, "subFolderTreeViewCols_ColumnClick");
+                newFormPrem.ErrorLog(treeViewRootList[i] + "  TreeviewIndex: " + parent[0].ToString() + "  " + parent[2].ToString(), 3522, "subFolderTreeViewCols_ColumnClick");
                 // The tag joins the root name and its node index with a space.
                 rootNode.Tag = treeViewRootList[i] + " " + rootNode.Index;
 
@@ -116,7 +116,7 @@ namespace OutlookAddIn
                         {
                             // Child text is "<row[colCount]> - <row[colCount + 1]>". Column 0 is
                             // sized for that text plus the underscore padding.
-                            SetMaxColWidth(0, FormatItem(row[colCount]) + " - " + row[colCount + 1] + s);
+                            SetMaxColWidth(0, FormatItem(row[colCount]) + " - " + row[colCount + 1] + padding);
                             TreeNode childNode = rootNode.Nodes.Add(FormatItem(row[colCount]) + " - " + row[colCount + 1], FormatItem(row[colCount]) + " - " + row[colCount + 1], childImgIndx, childImgSelIndx);
                             // The last value in the row becomes the child's tag, wrapped in single
                             // quotes.
@@ -127,7 +127,7 @@ namespace OutlookAddIn
                         }
                         catch (Exception ex)
                         {
-                            ((OLIClientTypeClassBASE)newFormPrem).ErrorLog(ex, 3545, "subFolderTreeViewCols_ColumnClick");
+                            newFormPrem.ErrorLog(ex, 3545, "subFolderTreeViewCols_ColumnClick");
                         }
                         // The child's first list column comes from row[colCount + 2].
                         var item = new ListViewItem((FormatItem(row[colCount + 2].Trim())));
@@ -153,7 +153,7 @@ namespace OutlookAddIn
                             }
                             catch (Exception err)
                             {
-                                ((OLIClientTypeClassBASE)newFormPrem).ErrorLog(err.ToString(), 3565, "subFolderTreeViewCols_ColumnClick");
+                                newFormPrem.ErrorLog(err.ToString(), 3565, "subFolderTreeViewCols_ColumnClick");
                             }
                         }
                         // The child's list item is added right after its root's item or after the
@@ -196,8 +196,7 @@ namespace OutlookAddIn
             }
             else
             {
-                TextFormatFlags s = new TextFormatFlags();
-                s = TextFormatFlags.EndEllipsis;
+                TextFormatFlags flags = TextFormatFlags.EndEllipsis;
                 Rectangle tempRect = e.Bounds;
                 // A row is never drawn shorter than the font height.
                 if (tempRect.Height < Font.Height)
@@ -258,23 +257,20 @@ namespace OutlookAddIn
                     {
                         // A child gets a short horizontal dotted stub, one icon wide, to the left
                         // of its icon.
-                        int temp = e.Node.Bounds.X - (iconSize * 2) - GetFormIcons.ImageSize.Width - imgMargin;
-                        e.Graphics.DrawLine(p, temp, cYOffset + cHeight / 2, temp + GetFormIcons.ImageSize.Width, cYOffset + cHeight / 2);
+                        int stubX = e.Node.Bounds.X - (iconSize * 2) - GetFormIcons.ImageSize.Width - imgMargin;
+                        e.Graphics.DrawLine(p, stubX, cYOffset + cHeight / 2, stubX + GetFormIcons.ImageSize.Width, cYOffset + cHeight / 2);
                     }
                     //adding the expander boxes x,y, w, h
                     if (e.Node.Nodes.Count > 0)
                     {
                         int nodesExpanderSize = 8 * new_w / old_w;
-                        int width = nodesExpanderSize;
-                        int height = nodesExpanderSize;
-                        int key = nodesExpanderSize;
                         //start of the rectangle
-                        int x3 = tempRect.X + (int)(nodesExpanderSize * 1.5);
-                        int y3 = tempRect.Y + (tempRect.Height / 2) - nodesExpanderSize / 2;
-                        e.Graphics.DrawRectangle(SystemPens.ControlDark, x3, y3, key, width);
-                        e.Graphics.FillRectangle(Brushes.White, x3 + 1, y3 + 1, key - 1, width - 1);
-                        e.Graphics.DrawLine(Pens.Black, x3 + nodesExpanderSize / 4, y3 + nodesExpanderSize / 2, x3 + key - nodesExpanderSize / 4, y3 + nodesExpanderSize / 2);
-                        if (e.Node.IsExpanded == false) e.Graphics.DrawLine(Pens.Black, x3 + nodesExpanderSize / 2, y3 + nodesExpanderSize / 4, x3 + nodesExpanderSize / 2, y3 + height - nodesExpanderSize / 4);
+                        int boxX = tempRect.X + (int)(nodesExpanderSize * 1.5);
+                        int boxY = tempRect.Y + (tempRect.Height / 2) - nodesExpanderSize / 2;
+                        e.Graphics.DrawRectangle(SystemPens.ControlDark, boxX, boxY, nodesExpanderSize, nodesExpanderSize);
+                        e.Graphics.FillRectangle(Brushes.White, boxX + 1, boxY + 1, nodesExpanderSize - 1, nodesExpanderSize - 1);
+                        e.Graphics.DrawLine(Pens.Black, boxX + nodesExpanderSize / 4, boxY + nodesExpanderSize / 2, boxX + nodesExpanderSize - nodesExpanderSize / 4, boxY + nodesExpanderSize / 2);
+                        if (e.Node.IsExpanded == false) e.Graphics.DrawLine(Pens.Black, boxX + nodesExpanderSize / 2, boxY + nodesExpanderSize / 4, boxX + nodesExpanderSize / 2, boxY + nodesExpanderSize - nodesExpanderSize / 4);
                     }
                 }
                 // A root's check box shows its children's state: mixed, all unchecked, or all
@@ -333,17 +329,17 @@ namespace OutlookAddIn
                     // A negative image index falls back to image 0. Child text containing ".pdf -
                     // " or ".msg - " picks the PDF or message icon, matching the "name - value"
                     // child text.
-                    int x = e.Node.ImageIndex;
-                    if (e.Node.ImageIndex < 0) x = 0;
+                    int imageIndex = e.Node.ImageIndex;
+                    if (e.Node.ImageIndex < 0) imageIndex = 0;
                     if (e.Node.Text.Contains(".pdf - "))
                     {
-                        x = pdfImgIndx;
+                        imageIndex = pdfImgIndx;
                     }
                     else if (e.Node.Text.Contains(".msg - "))
                     {
-                        x = msgImgIndx;
+                        imageIndex = msgImgIndx;
                     }
-                    e.Graphics.DrawImage(GetFormIcons.Images[x], new Rectangle(nodeOffsetImg + pXOffset + (int)(1.5 * iconSize), cYOffset - (GetFormIcons.ImageSize.Height - cHeight) / 2, GetFormIcons.ImageSize.Width, GetFormIcons.ImageSize.Height));
+                    e.Graphics.DrawImage(GetFormIcons.Images[imageIndex], new Rectangle(nodeOffsetImg + pXOffset + (int)(1.5 * iconSize), cYOffset - (GetFormIcons.ImageSize.Height - cHeight) / 2, GetFormIcons.ImageSize.Width, GetFormIcons.ImageSize.Height));
                 }
                 Rectangle newRec = tempRect;
                 // Node text starts at 1.05 times the node's X position, so it clears the
@@ -364,7 +360,7 @@ namespace OutlookAddIn
                 {
                     using (new SolidBrush(SystemColors.HighlightText))
                     {
-                        TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? SubFolderTreeView.Font, newRec, Color.Black, Color.Transparent, s);
+                        TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? SubFolderTreeView.Font, newRec, Color.Black, Color.Transparent, flags);
 
                     }
 
@@ -374,7 +370,7 @@ namespace OutlookAddIn
                 {
                     using (new SolidBrush(this.ForeColor))
                     {
-                        TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? SubFolderTreeView.Font, newRec, Color.Black, Color.Transparent, s);
+                        TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? SubFolderTreeView.Font, newRec, Color.Black, Color.Transparent, flags);
                     }
                 }
 
@@ -428,8 +424,7 @@ namespace OutlookAddIn
                     else if (e.Node.Level != 0)
                     {
                         // A child is looked up by its parent's index and its own index.
-                        int? y = ResolveTreeToCol(e.Node.Parent.Index, e.Node.Index);
-                        int col = (int)y;
+                        int col = (int)ResolveTreeToCol(e.Node.Parent.Index, e.Node.Index);
                         ListViewItem values = SubFolderTreeViewCols.Items[col];
                         text = values.SubItems[i - 1].Text;
                     }
@@ -438,17 +433,17 @@ namespace OutlookAddIn
                         text = "";
                     }
                     // Each column starts from the plain flags and adds its own alignment.
-                    s = TextFormatFlags.EndEllipsis;
+                    flags = TextFormatFlags.EndEllipsis;
                     switch (SubFolderTreeViewCols.Columns[i].TextAlign)
                     {
                         case HorizontalAlignment.Center:
-                            s |= TextFormatFlags.HorizontalCenter;
+                            flags |= TextFormatFlags.HorizontalCenter;
                             break;
                         case HorizontalAlignment.Left:
-                            s |= TextFormatFlags.Default;
+                            flags |= TextFormatFlags.Default;
                             break;
                         case HorizontalAlignment.Right:
-                            s |= TextFormatFlags.Right;
+                            flags |= TextFormatFlags.Right;
                             break;
                     }
                     // The text is moved down one pixel for drawing and moved back afterwards, so
@@ -457,11 +452,11 @@ namespace OutlookAddIn
 
                     if ((e.State & TreeNodeStates.Selected) != 0 && (e.State & TreeNodeStates.Focused) != 0)
                     {
-                        TextRenderer.DrawText(e.Graphics, text, e.Node.NodeFont ?? SubFolderTreeView.Font, tempRect, Color.Black, Color.Transparent, s);
+                        TextRenderer.DrawText(e.Graphics, text, e.Node.NodeFont ?? SubFolderTreeView.Font, tempRect, Color.Black, Color.Transparent, flags);
                     }
                     else
                     {
-                        TextRenderer.DrawText(e.Graphics, text, e.Node.NodeFont ?? SubFolderTreeView.Font, tempRect, Color.Black, Color.Transparent, s);
+                        TextRenderer.DrawText(e.Graphics, text, e.Node.NodeFont ?? SubFolderTreeView.Font, tempRect, Color.Black, Color.Transparent, flags);
                     }
                     tempRect.Y--;
                 }
