@@ -1,5 +1,3 @@
-using CALBETOR.Outlook.Library;
-
 namespace OutlookAddIn
 {
     public partial class SqlStrings
@@ -10,13 +8,11 @@ namespace OutlookAddIn
 
         public static string sJobsDispatches_4_2
         {
-            // Builds a new string on every read, so callers may append to or change the returned
-            // text without affecting later reads.
             get
             {
-                // Holds the SQL text only; nothing is executed here.
-                string Query;
-                Query = " SELECT a.[dispatch_number]                    AS 'Dispatch ID', " +
+                // The trailing semicolon ends the batch. Anything appended after it runs as a
+                // separate statement.
+                return " SELECT a.[dispatch_number]                    AS 'Dispatch ID', " +
                         "            v.[name]                               AS 'Site Name', " +
                         "            Max(Cast(p.[date_added] AS DATE))      AS 'Last Updated', " +
                         "            ' '                                    AS 'Size', " +
@@ -82,10 +78,6 @@ namespace OutlookAddIn
                         "               d.[caption], " +
                         "         f.[id], d.[id] " +
                         " ; ";
-
-                // The trailing semicolon ends the batch. Anything appended after it runs as a
-                // separate statement.
-                return Query;
             }
         }
 
@@ -99,12 +91,10 @@ namespace OutlookAddIn
 
         public static string sJobsJCChangeOrders_4_2
         {
-            // Builds a fresh string on each read.
             get
             {
-                // Holds the SQL text only.
-                string Query;
-                Query = "  Declare @pmRequired varchar(10) " +
+                // Ends the batch with a semicolon.
+                return "  Declare @pmRequired varchar(10) " +
                         "     SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0); " +
                         "         " +
                         "         DECLARE @sysAdmin varchar(10) " +
@@ -271,9 +261,6 @@ namespace OutlookAddIn
                         "               d.[caption], " +
                         "         f.[id], d.[id] " +
                         " ; ";
-
-                // Ends the batch with a semicolon.
-                return Query;
             }
         }
 
@@ -285,11 +272,8 @@ namespace OutlookAddIn
 
         public static string sJobsARInvoice_4_2
         {
-            // Builds a fresh string on each read.
             get
             {
-                // Holds the SQL text only.
-                string Query;
                 // Only @pmRequired is declared here. 'N' disables the project-manager filter, and
                 // any other value or NULL enforces it. There are two UNION ALL branches: page
                 // images, then bound documents. Neither branch filters by file extension. jobs is
@@ -302,7 +286,8 @@ namespace OutlookAddIn
                 // The GROUP BY lists every non-aggregated column. Adding a column to the SELECT
                 // requires adding it to both GROUP BY lists, otherwise SQL Server rejects the
                 // batch.
-                Query = "  Declare @pmRequired varchar(10) " +
+                // Ends the batch with a semicolon.
+                return "  Declare @pmRequired varchar(10) " +
                         "    SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0); " +
                         "  SELECT a.[invoice_no]                         AS 'Invoice ID', " +
                         "            a.[customer_no]                        AS 'Customer ID', " +
@@ -396,9 +381,6 @@ namespace OutlookAddIn
                         "               d.[caption], " +
                         "         f.[id], d.[id] " +
                         " ; ";
-
-                // Ends the batch with a semicolon.
-                return Query;
             }
         }
 
@@ -410,12 +392,10 @@ namespace OutlookAddIn
 
         public static string sJobsPOSubs_4_2
         {
-            // Builds a fresh string on each read.
             get
             {
-                // Holds the SQL text only.
-                string Query;
-                Query = "  Declare @pmRequired varchar(10) " +
+                // Ends the batch with a semicolon.
+                return "  Declare @pmRequired varchar(10) " +
                         "     SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0); " +
                         "         " +
                         "         DECLARE @sysAdmin varchar(10) " +
@@ -675,9 +655,6 @@ namespace OutlookAddIn
                         "               d.[caption], " +
                         "         f.[id], d.[id] " +
                         " ; ";
-
-                // Ends the batch with a semicolon.
-                return Query;
             }
         }
 

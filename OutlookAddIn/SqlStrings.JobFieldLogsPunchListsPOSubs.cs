@@ -12,8 +12,6 @@ namespace OutlookAddIn
         /// </summary>
         public static string sJobsPMFieldLogs_4_3
         {
-            // Every read of the property builds the same string again. No state is held between
-            // calls.
             get
             {
                 // The property returns one T-SQL batch that lists the documents filed against

@@ -1,5 +1,3 @@
-using System;
-
 namespace OutlookAddIn
 {
     public partial class SqlStrings
@@ -7,12 +5,12 @@ namespace OutlookAddIn
 
         public static string sJobsPMmiscDocs_4_3
         {
-            // A new string is built on each access, but its content never varies, so callers may
-            // cache it.
             get
             {
-                string ret =
-          @"  Declare @pmRequired varchar(10)  
+                // The returned batch first sets @pmRequired and then runs a single SELECT. The
+                // DECLARE must stay ahead of the SELECT, because every branch reads @pmRequired in
+                // its WHERE clause.
+                return @"  Declare @pmRequired varchar(10)  
   SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
 
 SELECT a.[dc_misc_doc_no]                     AS 'Transaction ID',
@@ -200,19 +198,11 @@ WHERE  a.[company_no] = " + "@param0" + @"
               d.[caption], 
         f.[id], d.[id]
 ; ";
-
-                // The returned batch first sets @pmRequired and then runs a single SELECT. The
-                // DECLARE must stay ahead of the SELECT, because every branch reads @pmRequired in
-                // its WHERE clause.
-                return ret;
-
             }
         }
 
         public static string sJobsPMMeetingMinutes_4_3
         {
-            // A new string is built on each access, but its content never varies, so callers may
-            // cache it.
             get
             {
                 // The Object_id test lets the batch run on databases without
@@ -222,8 +212,9 @@ WHERE  a.[company_no] = " + "@param0" + @"
                 // same two run plus two more for the correspondences table. Both paths return the
                 // same eight columns, so a reader need not know which path ran. Any column change
                 // must be made in all six SELECTs.
-                string ret =
-                    @"
+                // The same text is returned on every call. The caller binds the parameters and
+                // reads whichever result set the IF chose.
+                return @"
   Declare @pmRequired varchar(10)  
   SET @pmRequired = (SELECT TOP 1 [project_manager_security] FROM [dbo].[company_user] WHERE [user_no] = @username AND [company_no] = @param0);
 
@@ -472,11 +463,6 @@ WHERE  a.[company_no] = " + "@param0" + @"
         f.[id], d.[id] ;
     END
      ";
-
-                // The same text is returned on every call. The caller binds the parameters and
-                // reads whichever result set the IF chose.
-                return ret;
-
             }
         }
 

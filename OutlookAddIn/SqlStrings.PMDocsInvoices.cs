@@ -1,5 +1,4 @@
 namespace OutlookAddIn {
-    using System;
     
     
     public partial class SqlStrings {

@@ -1,10 +1,3 @@
-using System.Data.SqlClient;
-using CALBETOR.Outlook.Library;
-using Outlook = Microsoft.Office.Interop.Outlook;
-using Microsoft.Office.Tools;
-
-using System.Windows.Forms;
-
 namespace OutlookAddIn
 {
     public partial class SqlStrings

@@ -1,13 +1,3 @@
-using System;
-using System.Windows.Forms;
-using System.Drawing;
-using System.Net.Mail;
-using System.Runtime.InteropServices;
-
-using Outlook = Microsoft.Office.Interop.Outlook;
-using Office = Microsoft.Office.Core;
-using Microsoft.Office.Interop.Outlook;
-
 namespace OutlookAddIn
 {
     public partial class SqlStrings
