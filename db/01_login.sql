@@ -1,6 +1,6 @@
 -- Log-in, companies, users and jobs: the tables the company and job dropdowns read
 -- (OLIClientTypeClassBASE._sqlStringCompany, _sqlStringJob, _sqlStringActiveJob) and the
--- security checks of the GET DOCS queries (001_OutlookAddIn/src/SqlStrings*.cs).
+-- security checks of the GET DOCS queries (OutlookAddIn/SqlStrings*.cs).
 -- Flag columns hold 'Y' or 'N'.
 
 CREATE TABLE [dbo].[companies] (

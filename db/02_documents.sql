@@ -2,7 +2,7 @@
 -- their correspondence tables (one row per filed mail), contacts, and the PO/Sub headers.
 -- Read by OLIClientTypeClassBASE (document type, record and sub-record dropdowns, the
 -- contact look-ups) and written by SaveEmailClass.GenericSqlInsertStatment; the GET DOCS
--- queries (001_OutlookAddIn/src/SqlStrings*.cs) join doc_img_collection back to these rows
+-- queries (OutlookAddIn/SqlStrings*.cs) join doc_img_collection back to these rows
 -- through [row_unique_id].
 --
 -- Record tables carry [row_unique_id] (the id doc_img_collection.foundation_row_unique_id

@@ -1,4 +1,4 @@
--- The other records GET DOCS lists stored documents of (001_OutlookAddIn/src/SqlStrings*.cs):
+-- The other records GET DOCS lists stored documents of (OutlookAddIn/SqlStrings*.cs):
 -- vendors, customers, employees, equipment, inventory receipts, service sites and
 -- dispatches, A/P and A/R invoices. Each is found from doc_img_collection through
 -- [row_unique_id]; the collection's foundation_record_type for each is given below.

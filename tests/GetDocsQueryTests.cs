@@ -87,9 +87,9 @@ DELETE FROM [dbo].[PO_Sub_H] WHERE [row_unique_id] > 9800;");
             var pmChangeOrders = new JC_CO_Job { SqlStr = SqlStrings.sJobsPMJCChangeOrders_4_3 };
             string[] job1001 = { "2", "Jobs", "1001" };
             Assert.Equal("CO91", Rows(pmChangeOrders, "DBA", job1001));
-            Assert.Equal("", Rows(pmChangeOrders, TwoCo, job1001));   // project-manager security of company 2 (find 1)
+            Assert.Equal("", Rows(pmChangeOrders, TwoCo, job1001));   // project-manager security of company 2
             Assert.Contains("1001", Rows(new Jobs(), TwoCo, new[] { "1", "Jobs" }).Split('|'));
-            Assert.Equal("", Rows(new Jobs(), TwoCo, Company2));       // no full access in company 2 (find 4)
+            Assert.Equal("", Rows(new Jobs(), TwoCo, Company2));       // no full access in company 2
         }
 
         [Fact]
@@ -97,33 +97,33 @@ DELETE FROM [dbo].[PO_Sub_H] WHERE [row_unique_id] > 9800;");
         {
             string[] param = { "2", "PM Docs", "JC Change Orders" };
             Assert.Equal("CO91|CO92", Rows(new PM_Job_Chg(), "DBA", param));
-            Assert.Equal("", Rows(new PM_Job_Chg(), TwoCo, param));   // no rights in company 2 (find 2)
+            Assert.Equal("", Rows(new PM_Job_Chg(), TwoCo, param));   // no rights in company 2
             Assert.Equal("CO92", Rows(new PM_Job_Chg(), Pm7, param));   // not CO91 of a PM8 job
         }
 
         [Fact]
         public void Dispatches_of_a_job_the_user_does_not_manage_stay_hidden()
         {
-            Assert.Equal("2901", Rows(new Jobs(), Pm7, Company2));   // not 1001 through its dispatch (find 5)
+            Assert.Equal("2901", Rows(new Jobs(), Pm7, Company2));   // not 1001 through its dispatch
             Assert.Equal("change_order|sd_disptach", Rows(new JobSpecificCategories(), "DBA", new[] { "2", "Jobs", "1001" }));
-            Assert.Equal("", Rows(new JobSpecificCategories(), Pm7, new[] { "2", "Jobs", "1001" }));   // find 3
+            Assert.Equal("", Rows(new JobSpecificCategories(), Pm7, new[] { "2", "Jobs", "1001" }));
             Assert.Equal("change_order", Rows(new JobSpecificCategories(), Pm7, new[] { "2", "Jobs", "2901" }));
         }
 
         [Fact]
         public void Records_are_joined_to_the_rows_of_their_own_company()
         {
-            Assert.Equal("1001|2901", Rows(new Jobs(), "DBA", Company2));   // not 1002 through the PO lines of company 1 (find 6)
+            Assert.Equal("1001|2901", Rows(new Jobs(), "DBA", Company2));   // not 1002 through the PO lines of company 1
             Assert.Equal("", Rows(new JobSpecificCategories(), "DBA", new[] { "2", "Jobs", "1002" }));
-            Assert.Equal("V100|V200", Rows(new POSubs(), "JSMITH", new[] { "1", "POs/Subs" }));          // PO header of company 2 (find 7)
-            Assert.Single(Rows(new PM_MiscDocs(), "JSMITH", new[] { "1", "PM Docs", "Misc Docs" }, "filename").Split('|'), f => f == "DL101_Drawing_Log.pdf");   // job 1001 of company 2 (find 11)
+            Assert.Equal("V100|V200", Rows(new POSubs(), "JSMITH", new[] { "1", "POs/Subs" }));          // PO header of company 2
+            Assert.Single(Rows(new PM_MiscDocs(), "JSMITH", new[] { "1", "PM Docs", "Misc Docs" }, "filename").Split('|'), f => f == "DL101_Drawing_Log.pdf");   // job 1001 of company 2
             Assert.Equal("Second Customer", Rows(new Dispatches(), "DBA", new[] { "2", "Dispatches" }, "Customer Name"));   // customer C100 of company 2 only
         }
 
         [Fact]
         public void An_AR_invoice_without_a_job_is_listed()
         {
-            Assert.Equal("C100", Rows(new ARInvoices(), "DBA", new[] { "2", "A/R Invoices" }));   // find 12
+            Assert.Equal("C100", Rows(new ARInvoices(), "DBA", new[] { "2", "A/R Invoices" }));
             Assert.Contains("A/R Invoices", Rows(new Categories(), "DBA", new[] { "2" }).Split('|'));
         }
     }
