@@ -2474,22 +2474,20 @@ namespace CALBETOR.Outlook.Library
             };
 
             //For formdata.attclsList
-            JObject jobj; ;
+            JObject jobj;
             try
             {
                 jobj = JObject.Parse(jsonout);
-                foreach (JToken t in jobj.Properties())
+                foreach (JProperty p in jobj.Properties())
                 {
-                    JProperty p = (JProperty)t;
                     JTokenType tokenType = p.Value.Type;
 
                     if (tokenType.ToString().Contains("Array"))//format that  is: attclslist> [{..},{..},..]
                     {
                         foreach (JToken a in p.ToArray())
                         {
-                            foreach (JToken o in ((JObject)a).Properties())
+                            foreach (JProperty p2 in ((JObject)a).Properties())
                             {
-                                JProperty p2 = (JProperty)o;
                                 tokenType = p2.Value.Type;
                                 // Inside arrays the type name is compared in lower case
                                 // ("string"), but JTokenType names are capitalised, so nested
@@ -2525,18 +2523,16 @@ namespace CALBETOR.Outlook.Library
                     JArray jarray = new JArray(jsonout);
                     foreach (JObject jscurs in jarray)
                     {
-                        foreach (JToken t in jscurs.Properties())
+                        foreach (JProperty p in jscurs.Properties())
                         {
-                            JProperty p = (JProperty)t;
                             JTokenType tokenType = p.Value.Type;
 
                             if (tokenType.ToString().Contains("Array"))//format that  is: attclslist> [{..},{..},..]
                             {
                                 foreach (JToken a in p.ToArray())
                                 {
-                                    foreach (JToken o in ((JObject)a).Properties())
+                                    foreach (JProperty p2 in ((JObject)a).Properties())
                                     {
-                                        JProperty p2 = (JProperty)o;
                                         if (p2.Value.ToString().Contains("String"))
                                         {
                                             byte[] arrByte = System.Text.Encoding.UTF8.GetBytes(p2.Value.ToString());
@@ -2599,9 +2595,8 @@ namespace CALBETOR.Outlook.Library
                         {
                             foreach (JToken a in p.ToArray())
                             {
-                                foreach (JToken o in ((JObject)a).Properties())
+                                foreach (JProperty p2 in ((JObject)a).Properties())
                                 {
-                                    JProperty p2 = (JProperty)o;
                                     try
                                     {
                                         byte[] bin = Convert.FromBase64String(p2.Value.ToString());
@@ -2647,9 +2642,8 @@ namespace CALBETOR.Outlook.Library
                         {
                             foreach (JToken a in p.ToArray())
                             {
-                                foreach (JToken o in ((JObject)a).Properties())
+                                foreach (JProperty p2 in ((JObject)a).Properties())
                                 {
-                                    JProperty p2 = (JProperty)o;
                                     try
                                     {
                                         byte[] bin = Convert.FromBase64String(p2.Value.ToString());
@@ -2739,9 +2733,8 @@ namespace CALBETOR.Outlook.Library
                     {
 
                         jobj = JObject.Parse(jsoninput);
-                        foreach (JToken t in jobj.Properties())
+                        foreach (JProperty p in jobj.Properties())
                         {
-                            JProperty p = (JProperty)t;
                             byte[] bin = Convert.FromBase64String(p.Value.ToString());
                             p.Value = System.Text.Encoding.UTF8.GetString(bin);
 

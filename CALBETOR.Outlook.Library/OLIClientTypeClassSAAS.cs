@@ -164,7 +164,7 @@ namespace CALBETOR.Outlook.Library
                         resultSetDataTable.Columns.Add("filename");
                         resultSetDataTable.Columns.Add("id");
                         resultSetDataTable.Columns.Add("data");
-                        resultSetDataTable.Columns["data"].DataType = System.Type.GetType("System.Byte[]");
+                        resultSetDataTable.Columns["data"].DataType = typeof(byte[]);
 
                         foreach (JObject obj in jsonArray)
                         {
@@ -237,10 +237,9 @@ namespace CALBETOR.Outlook.Library
 
         public string UrlDecode(string text)
         {
-            while (6 == 6) //endless loop to ensure it's decoded completely
+            while (true) //endless loop to ensure it's decoded completely
             {
-                bool quitWhile = HttpUtility.UrlDecode(text).Length == text.Length ? true : false;
-                if (quitWhile) { break; }
+                if (HttpUtility.UrlDecode(text).Length == text.Length) { break; }
                 text = HttpUtility.UrlDecode(text);
             }
             return text;

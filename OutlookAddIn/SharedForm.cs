@@ -280,7 +280,6 @@ namespace OutlookAddIn
                     bool checkTrue = false;
                     bool checkFalse = false;
 
-                    Pen pF = Pens.Black;
                     foreach (TreeNode tn in e.Node.Nodes)
                     {
                         if (tn.Checked == true)
@@ -378,7 +377,6 @@ namespace OutlookAddIn
                 // loop below.
                 tempRect.Size = new System.Drawing.Size((int)(0.005 * tempRect.Width), (int)(1.25 * tempRect.Height));
                 Brush columnColor = Brushes.Transparent;
-                Pen linePen = Pens.Transparent; //Limit pens to one instantiation
                 if ((e.State & TreeNodeStates.Selected) != 0)
                 {
                     if ((e.State & TreeNodeStates.Focused) != 0)
@@ -591,7 +589,6 @@ namespace OutlookAddIn
             // The text is always white, whether or not the button is enabled, and the Paint
             // handler draws it in this ForeColor.
             Save.ForeColor = Color.White;
-            var foreC = Save.Enabled;
 
         }
 
